@@ -1,0 +1,19 @@
+// A plain stand-in for Jotunn.Entities.CustomPiece, written from the callers in src/Transporter: a piece prefab and the
+// config it was added with.
+using Jotunn.Configs;
+using UnityEngine;
+
+namespace Jotunn.Entities
+{
+    public class CustomPiece
+    {
+        public CustomPiece(GameObject piecePrefab, bool fixReference, PieceConfig pieceConfig)
+        {
+            PiecePrefab = piecePrefab;
+            PieceConfig = pieceConfig;
+        }
+
+        public GameObject PiecePrefab { get; }
+        public PieceConfig PieceConfig { get; }
+    }
+}
