@@ -155,20 +155,20 @@ namespace Transporter
 
             string payload = JsonConvert.SerializeObject(new
             {
-                Settings = TransporterConfig.Data,
-                Status = new
+                config = TransporterConfig.Data,
+                live = new
                 {
-                    HasVehicle = hasVehicle,
-                    IsFollowing = following,
-                    Speed = speed,
-                    Distance = distance,
-                    Fuel = fuel,
-                    FuelCap = fuelCap,
-                    FuelRange = fuelRangeText,
-                    Health = health,
-                    HealthCap = healthCap,
-                    CargoItems = cargoItems,
-                    CargoWeight = cargoWeight
+                    hasWagon = hasVehicle,
+                    isFollowing = following,
+                    speed = speed,
+                    distance = distance,
+                    fuel = fuel,
+                    maxFuel = fuelCap,
+                    fuelTimeLeft = fuelRangeText,
+                    health = health,
+                    maxHealth = healthCap,
+                    cargoSlots = cargoItems,
+                    cargoWeight = cargoWeight
                 }
             });
             Write(context, "application/json", payload);
