@@ -1806,6 +1806,7 @@ namespace TRANSPORTER
                         txtCONSIGNEE.Text = dt.Rows[0]["CONSIGNEE"].ToString();
                         txtCONSIGNOR.Text = dt.Rows[0]["CONSIGNOR"].ToString();
                         GETGTCOUNT();
+                        GETTOTAL();
                     }
                     else
                     {
@@ -2139,23 +2140,25 @@ namespace TRANSPORTER
                     txtFAMOUNT.Text = dgvCHALLAN.Rows[rowSelect].Cells[9].FormattedValue.ToString();
                     if(string.IsNullOrEmpty(txtBAG.Text.Trim())||txtBAG.Text.Trim().Equals("0"))
                     {
-                        txtLOADING.Text = "0";
+                        txtPLOADING.Text = "0";
                     }
                     else
                     {
                         // Per-bag rates are worked back from the stored totals: loading of 1000.00
                         // over 400 bags gives 2.50. Only an empty bag box or the exact text "0"
                         // skips the division and shows 0.
-                        txtLOADING.Text = ((Convert.ToDouble(dgvCHALLAN.Rows[rowSelect].Cells[10].FormattedValue.ToString()))/(Convert.ToDouble(txtBAG.Text.Trim()))).ToString("0.00");
+                        txtPLOADING.Text = ((Convert.ToDouble(dgvCHALLAN.Rows[rowSelect].Cells[10].FormattedValue.ToString()))/(Convert.ToDouble(txtBAG.Text.Trim()))).ToString("0.00");
                     }
                     if (string.IsNullOrEmpty(txtBAG.Text.Trim()) || txtBAG.Text.Trim().Equals("0"))
                     {
-                        txtUNLOADING.Text = "0";
+                        txtPUNLOADING.Text = "0";
                     }
                     else
                     {
-                        txtUNLOADING.Text = ((Convert.ToDouble(dgvCHALLAN.Rows[rowSelect].Cells[11].FormattedValue.ToString())) / (Convert.ToDouble(txtBAG.Text.Trim()))).ToString("0.00");
+                        txtPUNLOADING.Text = ((Convert.ToDouble(dgvCHALLAN.Rows[rowSelect].Cells[11].FormattedValue.ToString())) / (Convert.ToDouble(txtBAG.Text.Trim()))).ToString("0.00");
                     }
+                    txtLOADING.Text = dgvCHALLAN.Rows[rowSelect].Cells[10].FormattedValue.ToString();
+                    txtUNLOADING.Text = dgvCHALLAN.Rows[rowSelect].Cells[11].FormattedValue.ToString();
                     txtTOLL.Text = dgvCHALLAN.Rows[rowSelect].Cells[12].FormattedValue.ToString();
                     txtFAIR.Text = dgvCHALLAN.Rows[rowSelect].Cells[13].FormattedValue.ToString();
                     txtGAMOUNT.Text = dgvCHALLAN.Rows[rowSelect].Cells[14].FormattedValue.ToString();

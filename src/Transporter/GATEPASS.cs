@@ -376,7 +376,7 @@ namespace TRANSPORTER
                 {
                     tooltip.ToolTipTitle = "EMPTY";
                     tooltip.Show("BAG SHOULDN'T EMPTY", txtBAG);
-                    txtBAG.Text.Trim();
+                    txtBAG.Focus();
                 }
                 else if (string.IsNullOrEmpty(cmbSTATUS.Text.Trim()) || cmbSTATUS.Text.Trim().Equals("--SELECT--"))
                 {
@@ -966,6 +966,7 @@ namespace TRANSPORTER
                     txtEXTRAVAL1.Text = "";
                     txtEXTRALABEL2.Text = "";
                     txtEXTRAVAL2.Text = "";
+                    txtOTHEREXPENSES.Text = "";
                     cmbSTATUS.Text = "UnPaid";
                     cmbRRTYPE.Text = "PCF";
                     chkUCLAIM.Checked = false;

@@ -926,6 +926,7 @@ namespace TRANSPORTER
                     txtEXTRAVAL1.Text = "";
                     txtEXTRALABEL2.Text = "";
                     txtEXTRAVAL2.Text = "";
+                    txtOTHEREXPENSES.Text = "";
                     cmbSTATUS.Text = "UnPaid";
                     cmbRRTYPE.Text = "CALVALIX";
                     chkUCLAIM.Checked = false;
@@ -1371,6 +1372,7 @@ namespace TRANSPORTER
             txtEXTRAVAL1.Text = "";
             txtEXTRALABEL2.Text = "";
             txtEXTRAVAL2.Text = "";
+            txtOTHEREXPENSES.Text = "";
             cmbSTATUS.Text = "UnPaid";
             cmbRRTYPE.Text = "CALVALIX";
             chkUCLAIM.Checked = false;
@@ -1512,6 +1514,7 @@ namespace TRANSPORTER
                         txtEXTRAVAL1.Text = "";
                         txtEXTRALABEL2.Text = "";
                         txtEXTRAVAL2.Text = "";
+                        txtOTHEREXPENSES.Text = "";
                         cmbSTATUS.Text = "UnPaid";
                         cmbRRTYPE.Text = "CALVALIX";
                         chkUCLAIM.Checked = false;

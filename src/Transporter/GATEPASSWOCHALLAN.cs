@@ -232,6 +232,7 @@ namespace TRANSPORTER
             this.cmbSTATUS.Text = "UnPaid";
             this.cmbSTATUS.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cmbSTATUS_KeyDown);
             this.cmbSTATUS.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbSTATUS_KeyPress);
+            this.cmbSTATUS.MouseClick += new System.Windows.Forms.MouseEventHandler(this.cmbSTATUS_MouseClick);
             // 
             // label7
             // 
@@ -472,6 +473,7 @@ namespace TRANSPORTER
             this.txtADAMT.Size = new System.Drawing.Size(139, 26);
             this.txtADAMT.TabIndex = 26;
             this.txtADAMT.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtADAMT.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtADAMT_KeyPress);
             this.txtADAMT.Leave += new System.EventHandler(this.txtADAMT_Leave);
             // 
             // btnCLOSE

@@ -321,19 +321,19 @@ namespace TRANSPORTER
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("PARTICULAR SHOULDN'T EMPTY", txtPARTICULAR);
-                        txtPARTICULAR.Text.Trim();
+                        txtPARTICULAR.Focus();
                     }
                     else if (string.IsNullOrEmpty(txtTDSAMT.Text.Trim()))
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("TDS AMOUNT SHOULDN'T EMPTY", txtTDSAMT);
-                        txtTDSAMT.Text.Trim();
+                        txtTDSAMT.Focus();
                     }
                     else if (string.IsNullOrEmpty(txtTAMT.Text.Trim()))
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("TOTAL AMOUNT SHOULDN'T EMPTY", txtTAMT);
-                        txtTAMT.Text.Trim();
+                        txtTAMT.Focus();
                     }
 
                     //.............MUST BE ATLEAST ONE ROW IN DGV..............
@@ -475,19 +475,19 @@ namespace TRANSPORTER
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("PARTICULAR SHOULDN'T EMPTY", txtPARTICULAR);
-                        txtPARTICULAR.Text.Trim();
+                        txtPARTICULAR.Focus();
                     }
                     else if (string.IsNullOrEmpty(txtTDSAMT.Text.Trim()))
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("TDS AMOUNT SHOULDN'T EMPTY", txtTDSAMT);
-                        txtTDSAMT.Text.Trim();
+                        txtTDSAMT.Focus();
                     }
                     else if (string.IsNullOrEmpty(txtTAMT.Text.Trim()))
                     {
                         tooltip.ToolTipTitle = "EMPTY";
                         tooltip.Show("TOTAL AMOUNT SHOULDN'T EMPTY", txtTAMT);
-                        txtTAMT.Text.Trim();
+                        txtTAMT.Focus();
                     }
 
                     //.............MUST BE ATLEAST ONE ROW IN DGV..............
@@ -1280,25 +1280,25 @@ namespace TRANSPORTER
                 {
                     tooltip.ToolTipTitle = "EMPTY";
                     tooltip.Show("FROM LOCATION SHOULDN'T EMPTY", txtFROM);
-                    txtFROM.Text.Trim();
+                    txtFROM.Focus();
                 }
                 else if (string.IsNullOrEmpty(txtTO.Text.Trim()))
                 {
                     tooltip.ToolTipTitle = "EMPTY";
                     tooltip.Show("TO LOCATION SHOULDN'T EMPTY", txtTO);
-                    txtTO.Text.Trim();
+                    txtTO.Focus();
                 }
                 else if (string.IsNullOrEmpty(txtBAG.Text.Trim()))
                 {
                     tooltip.ToolTipTitle = "EMPTY";
                     tooltip.Show("BAG SHOULDN'T EMPTY", txtBAG);
-                    txtBAG.Text.Trim();
+                    txtBAG.Focus();
                 }
                 else if (string.IsNullOrEmpty(txtAMT.Text.Trim()))
                 {
                     tooltip.ToolTipTitle = "EMPTY";
                     tooltip.Show("FREIGHT SHOULDN'T EMPTY", txtAMT);
-                    txtAMT.Text.Trim();
+                    txtAMT.Focus();
                 }
                 else
                 {

@@ -1380,6 +1380,7 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
                     txtUNLOADAMT.Text = dgvMKTPMT.Rows[rows].Cells[9].FormattedValue.ToString();
                     txtUNLOADVAL.Text = dgvMKTPMT.Rows[rows].Cells[10].FormattedValue.ToString();
                     txtGROSSAMT.Text = dgvMKTPMT.Rows[rows].Cells[11].FormattedValue.ToString();
+                    txtADVAMT.Text = dgvMKTPMT.Rows[rows].Cells[12].FormattedValue.ToString();
                     datePAYMENT.Text = dgvMKTPMT.Rows[rows].Cells[13].FormattedValue.ToString();
                     cmbSTATUS.Text = dgvMKTPMT.Rows[rows].Cells[14].FormattedValue.ToString();
                     txtBAG.Focus();
@@ -1537,7 +1538,7 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
         {
             try
             {
-                if (string.IsNullOrEmpty(txtVEHICLENO.Text.Trim()))
+                if (!string.IsNullOrEmpty(txtVEHICLENO.Text.Trim()))
                 {
                     BINDCHALLANLIST();
                 }

@@ -146,7 +146,7 @@ namespace TRANSPORTER.REPORT
                     }
                     else
                     {
-                        header="RACK RR(PART WISE) STOCK DETAIL FROM " + fromrr + " TO " + torr;
+                        header="RACK RR(PARTY WISE) STOCK DETAIL FROM " + fromrr + " TO " + torr;
                         // Here the two bounds filter PartyName, not RRNo, as an inclusive
                         // alphabetical range. Example: "A" to "C" keeps "B TRADERS" but drops "C
                         // TRADERS", because that sorts after "C".
