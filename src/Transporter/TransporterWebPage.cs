@@ -263,12 +263,12 @@ button.success:hover {
     </div>
 
     <div class=""btn-group"">
-      <button class=""success"" onclick=""command('refuel')"">⚡ Refuel 100%</button>
-      <button class=""primary"" onclick=""command('toggle_follow')"">🔄 Toggle Follow / Stay</button>
+      <button class=""success"" onclick=""window.command('refuel')"">⚡ Refuel 100%</button>
+      <button class=""primary"" onclick=""window.command('toggle_follow')"">🔄 Toggle Follow / Stay</button>
     </div>
     <div class=""btn-group"" style=""margin-top: 8px;"">
-      <button onclick=""command('speak')"">💬 Speak Line</button>
-      <button onclick=""command('repair')"">🔨 Repair Hull</button>
+      <button onclick=""window.command('speak')"">💬 Speak Line</button>
+      <button onclick=""window.command('repair')"">🔨 Repair Hull</button>
     </div>
   </div>
 
