@@ -1802,7 +1802,7 @@ namespace TRANSPORTER
                         GETGSELECT();
                         // Bill date, consignee and consignor are taken from the first stored row.
                         // The save paths write the same bill date to every row of the bill.
-                        dateCHALLANENTRY.Text = (dt.Rows[0]["BILLDATE"].ToString());
+                        dateCHALLANENTRY.Value = Convert.ToDateTime((dt.Rows[0]["BILLDATE"].ToString()));
                         txtCONSIGNEE.Text = dt.Rows[0]["CONSIGNEE"].ToString();
                         txtCONSIGNOR.Text = dt.Rows[0]["CONSIGNOR"].ToString();
                         GETGTCOUNT();
@@ -2127,7 +2127,7 @@ namespace TRANSPORTER
                     int rowSelect = -1;
 
                     rowSelect = dgvCHALLAN.CurrentCell.RowIndex;
-                    dateCHALLAN.Text = dgvCHALLAN.Rows[rowSelect].Cells[0].FormattedValue.ToString();
+                    dateCHALLAN.Value = Convert.ToDateTime(dgvCHALLAN.Rows[rowSelect].Cells[0].FormattedValue.ToString());
                     txtVECHILENO.Text = dgvCHALLAN.Rows[rowSelect].Cells[1].FormattedValue.ToString();
                     txtCHALLANNO.Text = dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString();
                     txtFROM.Text = dgvCHALLAN.Rows[rowSelect].Cells[3].FormattedValue.ToString();
@@ -2359,7 +2359,7 @@ namespace TRANSPORTER
                                 da.Fill(ds);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
-                                    dateCHALLAN.Text = ds.Tables[0].Rows[0]["DateChallan"].ToString();
+                                    dateCHALLAN.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["DateChallan"].ToString());
                                     txtVECHILENO.Text = ds.Tables[0].Rows[0]["VehicleNo"].ToString();
                                     txtVOWNER.Text = ds.Tables[0].Rows[0]["VehicleOwner"].ToString();
                                     txtFROM.Text = ds.Tables[0].Rows[0]["FromLocation"].ToString();
@@ -2393,7 +2393,7 @@ namespace TRANSPORTER
                         da.Fill(ds);
                         if (ds.Tables[0].Rows.Count > 0)
                         {
-                            dateCHALLAN.Text = ds.Tables[0].Rows[0]["DateChallan"].ToString();
+                            dateCHALLAN.Value = Convert.ToDateTime(ds.Tables[0].Rows[0]["DateChallan"].ToString());
                             txtVECHILENO.Text = ds.Tables[0].Rows[0]["VehicleNo"].ToString();
                             txtVOWNER.Text = ds.Tables[0].Rows[0]["VehicleOwner"].ToString();
                             txtFROM.Text = ds.Tables[0].Rows[0]["FromLocation"].ToString();

@@ -890,7 +890,7 @@ namespace TRANSPORTER
                 da.Fill(ds, "PCSNP_GATEPASS");
                 if (ds.Tables["PCSNP_GATEPASS"].Rows.Count > 0)
                 {
-                    dateCHALLAN.Text = ds.Tables["PCSNP_GATEPASS"].Rows[0]["DateChallan"].ToString();
+                    dateCHALLAN.Value = Convert.ToDateTime(ds.Tables["PCSNP_GATEPASS"].Rows[0]["DateChallan"].ToString());
                     txtRRNO.Text = ds.Tables["PCSNP_GATEPASS"].Rows[0]["RRNO"].ToString();
                     txtPARTICULAR.Text = ds.Tables["PCSNP_GATEPASS"].Rows[0]["Particular"].ToString();
                     txtVEHICLENO.Text = ds.Tables["PCSNP_GATEPASS"].Rows[0]["VehicleNo"].ToString();

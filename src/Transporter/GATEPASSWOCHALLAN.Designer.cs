@@ -855,7 +855,7 @@ namespace TRANSPORTER
                 da.Fill(ds, "TELRONO_GATEPASS");
                 if (ds.Tables["TELRONO_GATEPASS"].Rows.Count > 0)
                 {
-                    dateCHALLAN.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["DateChallan"].ToString();
+                    dateCHALLAN.Value = Convert.ToDateTime(ds.Tables["TELRONO_GATEPASS"].Rows[0]["DateChallan"].ToString());
                     txtPARTICULAR.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["Particular"].ToString();
                     txtVEHICLENO.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["VehicleNo"].ToString();
                     txtFROM.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["FromLocation"].ToString();
@@ -1443,7 +1443,7 @@ namespace TRANSPORTER
                     da.Fill(ds, "TELRONO_GATEPASS");
                     if (ds.Tables["TELRONO_GATEPASS"].Rows.Count > 0)
                     {
-                        dateCHALLAN.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["DateChallan"].ToString();
+                        dateCHALLAN.Value = Convert.ToDateTime(ds.Tables["TELRONO_GATEPASS"].Rows[0]["DateChallan"].ToString());
                         txtPARTICULAR.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["Particular"].ToString();
                         txtVEHICLENO.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["VehicleNo"].ToString();
                         txtFROM.Text = ds.Tables["TELRONO_GATEPASS"].Rows[0]["FromLocation"].ToString();

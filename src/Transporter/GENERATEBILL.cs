@@ -1066,7 +1066,7 @@ namespace TRANSPORTER
                     da.Fill(dsBILLINFO, "PCSNP_GENERATEBILL");
                     if (dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows.Count > 0)
                     {
-                        dateBILL.Text = dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows[0]["BILLDATE"].ToString();
+                        dateBILL.Value = Convert.ToDateTime(dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows[0]["BILLDATE"].ToString());
                         txtRRNO.Text = dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows[0]["RRNO"].ToString();
                         txtPARTICULAR.Text = dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows[0]["PARTICULAR"].ToString();
                         txtTDSPER.Text = dsBILLINFO.Tables["PCSNP_GENERATEBILL"].Rows[0]["TDSPER"].ToString();

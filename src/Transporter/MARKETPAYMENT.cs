@@ -1381,7 +1381,7 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
                     txtUNLOADVAL.Text = dgvMKTPMT.Rows[rows].Cells[10].FormattedValue.ToString();
                     txtGROSSAMT.Text = dgvMKTPMT.Rows[rows].Cells[11].FormattedValue.ToString();
                     txtADVAMT.Text = dgvMKTPMT.Rows[rows].Cells[12].FormattedValue.ToString();
-                    datePAYMENT.Text = dgvMKTPMT.Rows[rows].Cells[13].FormattedValue.ToString();
+                    datePAYMENT.Value = Convert.ToDateTime(dgvMKTPMT.Rows[rows].Cells[13].FormattedValue.ToString());
                     cmbSTATUS.Text = dgvMKTPMT.Rows[rows].Cells[14].FormattedValue.ToString();
                     txtBAG.Focus();
                 }
@@ -1744,8 +1744,8 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
 
                     if (ds.Tables["TELRONO_MARKETPAYMENT"].Rows.Count > 0)
                     {
-                        // MPDATE is read back through its string form and set as the picker text.
-                        dateMP.Text = ds.Tables["TELRONO_MARKETPAYMENT"].Rows[0]["MPDATE"].ToString();
+                        // MPDATE is read back through its string form and set as the picker value.
+                        dateMP.Value = Convert.ToDateTime(ds.Tables["TELRONO_MARKETPAYMENT"].Rows[0]["MPDATE"].ToString());
                     }
                 }
             }

@@ -1142,7 +1142,7 @@ namespace TRANSPORTER
                 {
                     int i = -1;
                     i = dgvRACKENTRY.CurrentCell.RowIndex;
-                    dateRACKRRENTRY.Text = dgvRACKENTRY.Rows[i].Cells[0].FormattedValue.ToString();
+                    dateRACKRRENTRY.Value = Convert.ToDateTime(dgvRACKENTRY.Rows[i].Cells[0].FormattedValue.ToString());
                     txtRRNO.Text = dgvRACKENTRY.Rows[i].Cells[1].FormattedValue.ToString();
                     txtCHALLAN.Text = dgvRACKENTRY.Rows[i].Cells[2].FormattedValue.ToString();
                     txtPARTICULAR.Text = dgvRACKENTRY.Rows[i].Cells[3].FormattedValue.ToString();

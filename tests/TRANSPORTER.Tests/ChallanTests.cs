@@ -1,0 +1,145 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+using static TRANSPORTER.Tests.DataEntryKit;
+
+namespace TRANSPORTER.Tests
+{
+    /// <summary>The CHALLAN bill job (new, modify, delete, show), with issue 6's slips 1 and 2.</summary>
+    public class ChallanTests
+    {
+        private readonly ITestOutputHelper output;
+
+        public ChallanTests(ITestOutputHelper output)
+        {
+            this.output = output;
+        }
+
+        [Fact]
+        public void CHALLAN_bill_is_saved_loaded_in_MODIFY_with_its_totals_modified_and_deleted()
+        {
+            string tag = NewTag("C9");
+            string from = tag + "-FROM", to = tag + "-TO";
+            string[] challans = { tag + "A", tag + "B" };
+            DateTime day = DateTime.Today;
+            // Route rates: 250 per MT, loading 2.50 and unloading 2.00 per bag.
+            Exec("insert into TELRONO_ROUTE(FROMLOCATION,TOLOCATION,DISTANCE,FAIR,LOADING,UNLOADING) values(@p0,@p1,'120','250','2.50','2.00')", from, to);
+            InsertGatePass(challans[0], day, "UP20T" + tag.Substring(tag.Length - 4), "OWNER " + tag, from, to, "WHEAT", "50", "400", "20.00", "0");
+            InsertGatePass(challans[1], day, "UP21T" + tag.Substring(tag.Length - 4), "OWNER " + tag, from, to, "WHEAT", "50", "200", "10.00", "0");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(Answer))
+                    try
+                    {
+                        LOGIN login;
+                        CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                        DataGridView grid = Get<DataGridView>(f, "dgvCHALLAN");
+                        string billNo = Box(f, "txtBILLNO").Text;
+                        Assert.StartsWith("TB-", billNo);
+
+                        // NEW: two challans, each pulled from its gate pass and priced from the route.
+                        foreach (string challan in challans)
+                        {
+                            TypeInto(f, "txtCHALLANNO", challan);
+                            Assert.Equal(from, Box(f, "txtFROM").Text);
+                            foreach (string box in new[] { "txtTO", "txtBAG", "txtFAMOUNT", "txtLOADING", "txtUNLOADING", "txtFAIR" })
+                            {
+                                Leave(Box(f, box));
+                            }
+                            Ui.Click(Get<Button>(f, "btnADD"));
+                        }
+                        Assert.Equal(2, grid.Rows.Count);
+                        Assert.Equal("1000.00", Cell(grid, 0, 10));
+                        Assert.Equal("6800.00", Cell(grid, 0, 14));
+                        Assert.Equal("3400.00", Cell(grid, 1, 14));
+                        Assert.Equal("10200.00", Box(f, "txtGTOTAL").Text);
+                        TypeInto(f, "txtTDSPER", "2");
+                        Assert.Equal("204.00", Box(f, "txtTDSAMT").Text);
+                        Box(f, "txtCONSIGNOR").Text = "CONSIGNOR " + tag;
+                        Box(f, "txtCONSIGNEE").Text = "CONSIGNEE " + tag;
+                        Ui.Click(Get<Button>(f, "btnSAVE"));
+
+                        DataTable rows = Rows("select CHALLANNO,BAG,MT,KM,FAMOUNT,LOADING,UNLOADING,FAIR,GAMOUNT,TDSPER,TDSAMT,TAMOUNT,CONSIGNOR from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL' order by CHALLANNO", billNo, Session);
+                        Assert.Equal(2, rows.Rows.Count);
+                        Assert.Equal(new object[] { challans[0], "400", "20.00", "120", "250", "1000.00", "800.00", "5000.00", "6800.00", "2", "136.00", "6664.00", "CONSIGNOR " + tag }, rows.Rows[0].ItemArray);
+                        Assert.Equal("3400.00", rows.Rows[1]["GAMOUNT"]);
+                        Assert.Equal(new[] { "Y", "Y" }, GatePassBills(challans));
+                        Assert.NotEqual(billNo, Box(f, "txtBILLNO").Text); // the counter moved on
+                        // Print? No: the viewer shows the saved bill.
+                        CHALLANFORM_shows(2);
+
+                        // MODIFY: loading the bill fills the grid and the totals (slip 1), so TDS% can be left.
+                        ComboBox operation = Get<ComboBox>(f, "cmbOPERATION");
+                        operation.SelectedItem = "MODIFY";
+                        Assert.True(Box(f, "txtBILLNO").Enabled);
+                        Box(f, "txtBILLNO").Text = billNo;
+                        Assert.Equal(2, grid.Rows.Count);
+                        Assert.Equal("2", Box(f, "txtNCHALLAN").Text);
+                        Assert.Equal("10200.00", Box(f, "txtGTOTAL").Text);
+                        Assert.Equal("CONSIGNEE " + tag, Box(f, "txtCONSIGNEE").Text);
+                        TypeInto(f, "txtTDSPER", "1");
+                        Assert.Equal("102.00", Box(f, "txtTDSAMT").Text);
+                        Assert.Equal("10098.00", Box(f, "txtTAMOUNT").Text);
+
+                        // Row header, Modify (slip 2): the per-bag rates go to the rate boxes, the amounts stay.
+                        ClickRowHeader(grid, 0);
+                        Assert.Equal(challans[0], Box(f, "txtCHALLANNO").Text);
+                        Assert.Equal("2.50", Box(f, "txtPLOADING").Text);
+                        Assert.Equal("2.00", Box(f, "txtPUNLOADING").Text);
+                        Assert.Equal("1000.00", Box(f, "txtLOADING").Text);
+                        Assert.Equal("800.00", Box(f, "txtUNLOADING").Text);
+                        Ui.Click(Get<Button>(f, "btnADD"));
+                        Assert.Equal("1000.00", Cell(grid, 0, 10));
+                        Ui.Click(Get<Button>(f, "btnSAVE"));
+                        rows = Rows("select LOADING,UNLOADING,GAMOUNT,TDSPER,TDSAMT from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL' and CHALLANNO=@p2", billNo, Session, challans[0]);
+                        Assert.Equal(new object[] { "1000.00", "800.00", "6800.00", "1", "68.00" }, rows.Rows[0].ItemArray);
+
+                        // DELETE: the bill is loaded again and deleted; its gate passes are free again.
+                        Box(f, "txtBILLNO").Text = billNo;
+                        Assert.Equal(2, grid.Rows.Count);
+                        Ui.Click(Get<Button>(f, "btnDELETE"));
+                        Assert.Equal(0, Rows("select BILLNO from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1", billNo, Session).Rows.Count);
+                        Assert.Equal(new[] { "N", "N" }, GatePassBills(challans));
+
+                        // No error box. (When the focus leaves the emptied challan box, e.g. as the form
+                        // resets after SAVE, its Leave handler says it can't claim challan "": left out.)
+                        Assert.Equal(new[] { "RECORD SAVED SUCCESSFULLY", "PRINT", "Modify", "RECORD UPDATED SUCCESSFULLY", "PRINT", "BILL NO. DELETED SUCCESSFULLY" },
+                            boxes.Texts.Where(t => t != "YOU CAN'T CLAIM THIS CHALLAN NO.").Select(t => t.Contains("PRINT") ? "PRINT" : t.Contains("Modify") ? "Modify" : t).ToArray());
+                    }
+                    finally
+                    {
+                        foreach (string text in boxes.Texts)
+                        {
+                            output.WriteLine("message box: " + text);
+                        }
+                    }
+                });
+            }
+            finally
+            {
+                Ui.Run(() => Ui.CloseAllForms());
+                Exec("delete from TELRONO_CHALLAN where CHALLANNO like @p0", tag + "%");
+                Exec("delete from TELRONO_GATEPASS where ChallanNo like @p0", tag + "%");
+                Exec("delete from TELRONO_ROUTE where FROMLOCATION=@p0", from);
+            }
+        }
+
+        private static string[] GatePassBills(string[] challans)
+        {
+            return challans.Select(c => Rows("select ChallanBill from TELRONO_GATEPASS where ChallanNo=@p0 and Session=@p1", c, Session).Rows[0][0].ToString()).ToArray();
+        }
+
+        /// <summary>The newest CHALLANFORM viewer holds the bill's rows.</summary>
+        private static void CHALLANFORM_shows(int rows)
+        {
+            REPORT.CHALLANFORM viewer = Ui.OpenForms<REPORT.CHALLANFORM>().Last();
+            Assert.Equal(rows, Get<CrystalReportViewer>(viewer, "crystalReportViewer1").RowsGrid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+        }
+    }
+}
