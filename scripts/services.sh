@@ -4,7 +4,7 @@
 # Idempotent: what is already set up or running is left as it is.
 #
 #   scripts/services.sh          set up and start (the default)
-#   scripts/services.sh stop     stop the stand-in and MariaDB
+#   scripts/services.sh stop     stop the stand-in, MariaDB and the sign-in stand-in's KDC
 #   scripts/services.sh status   say what is running
 #
 # Settings (environment):
@@ -157,6 +157,8 @@ stop_all() {
   if [ -f "$CNF" ] && mariadb_up; then
     mariadb-admin --defaults-file="$CNF" -u "$(id -un)" shutdown || true
   fi
+  # The sign-in stand-in's KDC (started by stubs/Kerberos/realm.sh), so a new .data/ can start its own.
+  [ -f "$DATA/krb5/kdc.pid" ] && kill "$(cat "$DATA/krb5/kdc.pid")" 2>/dev/null && rm -f "$DATA/krb5/kdc.pid"
   echo "services: stopped"
 }
 

@@ -6,7 +6,11 @@
 #
 # It builds src/Transporter/TRANSPORTER.csproj (TRANSPORTER_NO_BUILD=1 skips that), starts the
 # local services (scripts/services.sh: MariaDB and the SQL Server stand-in) when that script is
-# there, lays out the program's run folder and runs the program from it.
+# there, sources the sign-in stand-in (stubs/Kerberos/realm.sh), lays out the program's run folder
+# and runs the program from it.
+#
+# First run: TRANSPORTER_FIRSTRUN=1 leaves the company database to REGISTEREDORGANIZATION (see
+# scripts/services.sh); the next plain start adds the business schema beside what it created.
 #
 # The program reads C:\TRANSPORTREPORTS\SETTING.ini and C:\TRANSPORTREPORTS\*.rpt. Under Mono
 # with MONO_IOMAP=all those paths turn their backslashes into slashes and stay relative to the
@@ -31,6 +35,9 @@ fi
 if [ -f "$ROOT/scripts/services.sh" ]; then
   bash "$ROOT/scripts/services.sh" || echo "start-transporter: scripts/services.sh failed; the screens will show database errors" >&2
 fi
+# The sign-in stand-in (stubs/Kerberos): a Kerberos ticket for the Integrated Security=SSPI
+# connections of REGISTEREDORGANIZATION.
+. "$ROOT/stubs/Kerberos/realm.sh" || echo "start-transporter: no Kerberos ticket (stubs/Kerberos/realm.sh); REGISTEREDORGANIZATION cannot sign in" >&2
 
 # C:\TRANSPORTREPORTS as Mono sees it from the run folder.
 mkdir -p "$RUN_DIR/C:/TRANSPORTREPORTS"

@@ -5,7 +5,8 @@
 #
 # 1. dotnet build of each project there is among src/Transporter/TRANSPORTER.csproj,
 #    src/Mod/Transporter.csproj, examples/*/*.csproj and tests/*/*.csproj;
-# 2. scripts/services.sh (MariaDB and the SQL Server stand-in), when that script is there;
+# 2. scripts/services.sh (MariaDB and the SQL Server stand-in), when that script is there, and
+#    the sign-in stand-in (stubs/Kerberos/realm.sh: a Kerberos ticket for Integrated Security);
 # 3. each test project: a net4x one runs under Mono with xunit's console runner
 #    (xunit.runner.console 2.9.3, restored by the test project), on a display (xvfb-run where
 #    $DISPLAY is unset), with the program's run folder laid out as scripts/start-transporter.sh
@@ -51,6 +52,8 @@ if [ -f scripts/services.sh ]; then
   echo "== services"
   bash scripts/services.sh || echo "test.sh: scripts/services.sh failed; tests that need the database will fail" >&2
 fi
+# The sign-in stand-in: a Kerberos ticket for the tests' Integrated Security=SSPI connections.
+. stubs/Kerberos/realm.sh || echo "test.sh: no Kerberos ticket (stubs/Kerberos/realm.sh); Integrated Security tests will fail" >&2
 
 mkdir -p "$RESULTS"
 
