@@ -4,10 +4,12 @@
 // handed to a MariaDB server through MySqlConnector. It is no security boundary: any SQL login and
 // any SSPI (Integrated Security) login is accepted and nothing is verified.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace SqlServerStandIn
@@ -76,9 +78,14 @@ namespace SqlServerStandIn
 
     public static class Program
     {
+        // The open client connections, reset when the stand-in is stopped (see ResetClients).
+        static readonly ConcurrentDictionary<int, TcpClient> Clients = new ConcurrentDictionary<int, TcpClient>();
+
         public static int Main(string[] args)
         {
             Settings settings = Settings.Load(args);
+            using var term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, _ => ResetClients());
+            using var intr = PosixSignalRegistration.Create(PosixSignal.SIGINT, _ => ResetClients());
             var listener = new TcpListener(IPAddress.Parse(settings.Bind), settings.Port);
             try
             {
@@ -95,6 +102,7 @@ namespace SqlServerStandIn
             {
                 TcpClient client = listener.AcceptTcpClient();
                 int id = Interlocked.Increment(ref next);
+                Clients[id] = client;
                 var thread = new Thread(() =>
                 {
                     try
@@ -107,8 +115,36 @@ namespace SqlServerStandIn
                     {
                         Log.Write("#" + id + " connection ended: " + e.GetType().Name + ": " + e.Message);
                     }
+                    finally
+                    {
+                        Clients.TryRemove(id, out _);
+                    }
                 }) { IsBackground = true, Name = "tds-" + id };
                 thread.Start();
+            }
+        }
+
+        /// <summary>
+        /// On stop (SIGTERM from scripts/services.sh, or Ctrl+C) every open connection is reset
+        /// rather than closed. A client's connection pool keeps idle connections and, before it hands
+        /// one out again, only asks the socket for an error (Mono's SqlClient: Poll SelectError).
+        /// A plain close (FIN) passes that check, so the next command of a program that outlived a
+        /// restart of the stand-in read end-of-stream and failed with "Snix_Read (provider: SNI_PN7,
+        /// error: 0 - Bad format)" (the last words are whatever error code the client thread held).
+        /// A reset is seen: the pool drops the connection and opens a new one.
+        /// </summary>
+        static void ResetClients()
+        {
+            foreach (TcpClient client in Clients.Values)
+            {
+                try
+                {
+                    client.LingerState = new LingerOption(true, 0);
+                    client.Client.Close();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
