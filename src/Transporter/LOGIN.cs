@@ -131,5 +131,148 @@ namespace TRANSPORTER
                 return ro;
             });
         }
+
+        // ---------------------------------------------------------------------------------------
+        // Reports. Each button hands the criteria boxes to its report's entry method, with the
+        // working session, before Show, since the report's Load reads them. The boxes hold the
+        // values the reports check for: FROM/TO (vehicle, challan, bill, RR or party numbers;
+        // for CHALLAN BILL, TO is the destination), the dates, ENTRY TYPE (gate-pass entry
+        // names, which RECEIVED/UNRECEIVED reads itself, and bill types), STATUS, SEARCH BY,
+        // RR TYPE and WITHOUT DATE.
+        // ---------------------------------------------------------------------------------------
+
+        /// <summary>
+        /// The gate-pass entry-type code of the ENTRY TYPE choice (the mapping
+        /// RECEIVEDUNRECEIVEDCHALLANFORM.DATA makes); any other choice (ALL, a bill type) as it is.
+        /// </summary>
+        private string ENTRYCODE()
+        {
+            switch (cmbENTRYTYPE.Text.Trim())
+            {
+                case "RACK ENTRY": return "RE";
+                case "GODOWN ENTRY": return "GE";
+                case "DIRECT RACK ENTRY": return "DRE";
+                case "IFFCO ENTRY": return "IFE";
+                case "OTHER ENTRY": return "OE";
+                case "LOADING ENTRY": return "LE";
+                default: return cmbENTRYTYPE.Text.Trim();
+            }
+        }
+
+        private void btnCHALLANBILLFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.CHALLANBILLFORM f = new TRANSPORTER.REPORT.CHALLANBILLFORM();
+                f.DATA(dtpFROM.Text, dtpTO.Text, cmbSTATUS.Text.Trim(), ENTRYCODE(), cmbRRTYPE, txtTO, label13.Text);
+                return f;
+            });
+        }
+
+        private void btnCHALLANSUBMITFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.CHALLANSUBMITFORM f = new TRANSPORTER.REPORT.CHALLANSUBMITFORM();
+                f.DATA(dtpFROM.Text, dtpTO.Text, cmbSTATUS.Text.Trim(), label13.Text);
+                return f;
+            });
+        }
+
+        private void btnMKTPMTSAVEREPORT_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.MKTPMTSAVEREPORT f = new TRANSPORTER.REPORT.MKTPMTSAVEREPORT();
+                f.DATA(txtFROM.Text.Trim(), txtTO.Text.Trim(), dtpFROM.Text, dtpTO.Text, cmbSEARCHBY.Text.Trim(), cmbSTATUS.Text.Trim(), label13.Text);
+                return f;
+            });
+        }
+
+        private void btnRACKRRENTRYFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.RACKRRENTRYFORM f = new TRANSPORTER.REPORT.RACKRRENTRYFORM();
+                f.RRREDATA(txtFROM, txtTO, dtpFROM.Text, dtpTO.Text, cmbSEARCHBY.Text.Trim(), label13.Text);
+                return f;
+            });
+        }
+
+        private void btnRECEIVEDUNRECEIVEDCHALLANFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.RECEIVEDUNRECEIVEDCHALLANFORM f = new TRANSPORTER.REPORT.RECEIVEDUNRECEIVEDCHALLANFORM();
+                f.DATA(cmbENTRYTYPE, cmbSTATUS, dtpFROM.Text, dtpTO.Text, label13.Text);
+                return f;
+            });
+        }
+
+        private void btnRRLABOURENTRYFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.RRLABOURENTRYFORM f = new TRANSPORTER.REPORT.RRLABOURENTRYFORM();
+                f.DATA(txtFROM, txtTO, label13.Text);
+                return f;
+            });
+        }
+
+        private void btnSEFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                // SEARCH BY "RR" ranges over RR numbers, anything else over the dates.
+                TRANSPORTER.REPORT.SEFORM f = new TRANSPORTER.REPORT.SEFORM();
+                if (cmbSEARCHBY.Text.Trim().Equals("RR"))
+                {
+                    f.DATA(txtFROM.Text.Trim(), txtTO.Text.Trim(), "RR", label13.Text);
+                }
+                else
+                {
+                    f.DATA(dtpFROM.Text, dtpTO.Text, cmbSEARCHBY.Text.Trim(), label13.Text);
+                }
+                return f;
+            });
+        }
+
+        private void btnTIOREPORT_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.TIOREPORT f = new TRANSPORTER.REPORT.TIOREPORT();
+                f.DATA(cmbENTRYTYPE.Text.Trim(), dtpFROM.Text, dtpTO.Text, label13.Text);
+                return f;
+            });
+        }
+
+        private void btnTRANSPORTATIONFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                TRANSPORTER.REPORT.TRANSPORTATIONFORM f = new TRANSPORTER.REPORT.TRANSPORTATIONFORM();
+                f.DATA(chkWOD.Checked ? "WOD" : "", cmbSEARCHBY.Text.Trim(), cmbENTRYTYPE.Text.Trim(), txtFROM.Text.Trim(), txtTO.Text.Trim(), dtpFROM.Text, dtpTO.Text, label13.Text);
+                return f;
+            });
+        }
+
+        private void btnENTRYFORM_Click(object sender, EventArgs e)
+        {
+            OPENSCREEN(() =>
+            {
+                // SEARCH BY "DATE" ranges over the dates, anything else over FROM/TO.
+                TRANSPORTER.REPORT.ENTRYFORM f = new TRANSPORTER.REPORT.ENTRYFORM();
+                if (cmbSEARCHBY.Text.Trim().Equals("DATE"))
+                {
+                    f.DATA(dtpFROM.Text, dtpTO.Text, "DATE", ENTRYCODE(), label13.Text);
+                }
+                else
+                {
+                    f.DATA(txtFROM.Text.Trim(), txtTO.Text.Trim(), cmbSEARCHBY.Text.Trim(), ENTRYCODE(), label13.Text);
+                }
+                return f;
+            });
+        }
     }
 }

@@ -1,7 +1,8 @@
 // A plain stand-in for Crystal Reports' rendering and printing, which can't be had here.
 // A report is shown and printed as its name, its parameter values and its bound rows (then each subreport's rows).
 // PrintToPrinter writes that text as one new file per print job into the spool folder named by the
-// appSettings key "CrystalSpoolFolder" of the running program's config (default: <temp>/CrystalSpool).
+// appSettings key "CrystalSpoolFolder" of the running program's config (a relative folder is taken from the current
+// folder; default: <temp>/CrystalSpool).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -115,7 +116,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         private static int jobCounter;
 
-        // The setting's folder (a relative one is taken from the program's folder), else <temp>/CrystalSpool.
+        // The setting's folder (a relative one is taken from the current folder, the program's run folder), else <temp>/CrystalSpool.
         internal static string Folder
         {
             get
@@ -126,7 +127,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                     return Path.Combine(Path.GetTempPath(), "CrystalSpool");
                 }
                 folder = Environment.ExpandEnvironmentVariables(folder);
-                return Path.IsPathRooted(folder) ? folder : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
+                return Path.GetFullPath(folder);
             }
         }
 
