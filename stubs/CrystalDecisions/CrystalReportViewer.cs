@@ -19,7 +19,6 @@ namespace CrystalDecisions.Windows.Forms
 
     public class CrystalReportViewer : UserControl
     {
-        private object reportSource;
         private readonly Label header;
         private readonly DataGridView rowsGrid;
         private readonly List<DataGridView> subreportGrids = new List<DataGridView>();
@@ -55,14 +54,12 @@ namespace CrystalDecisions.Windows.Forms
         // The report is read when it is assigned: set its data and parameters first, as the callers do.
         public object ReportSource
         {
-            get { return reportSource; }
             set
             {
                 if (value != null && !(value is ReportDocument))
                 {
                     throw new NotSupportedException("This Crystal Reports stand-in shows a ReportDocument only, not " + value.GetType().FullName + ".");
                 }
-                reportSource = value;
                 ShowReport((ReportDocument)value);
             }
         }

@@ -1,5 +1,5 @@
-// A plain stand-in for Jotunn.Entities.CustomPiece, written from the callers in src/Transporter: a piece prefab and the
-// config it was added with.
+// A plain stand-in for Jotunn.Entities.CustomPiece, written from the callers in src/Transporter: the piece prefab it was
+// added with.
 using Jotunn.Configs;
 using UnityEngine;
 
@@ -10,10 +10,8 @@ namespace Jotunn.Entities
         public CustomPiece(GameObject piecePrefab, bool fixReference, PieceConfig pieceConfig)
         {
             PiecePrefab = piecePrefab;
-            PieceConfig = pieceConfig;
         }
 
         public GameObject PiecePrefab { get; }
-        public PieceConfig PieceConfig { get; }
     }
 }

@@ -58,7 +58,7 @@ namespace UnityEngine
         public FontStyle fontStyle { get; set; }
         public bool richText { get; set; }
         public TextAnchor alignment { get; set; }
-        public GUIStyleState normal { get; set; } = new GUIStyleState();
+        public GUIStyleState normal { get; } = new GUIStyleState();
     }
 
     public sealed class GUIStyleState
@@ -68,13 +68,11 @@ namespace UnityEngine
 
     public enum FontStyle
     {
-        Normal = 0,
         Bold = 1
     }
 
     public enum TextAnchor
     {
-        UpperLeft = 0,
         MiddleRight = 5
     }
 }

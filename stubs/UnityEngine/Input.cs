@@ -39,7 +39,6 @@ namespace UnityEngine
     /// <summary>The keys the mod names (Unity's values).</summary>
     public enum KeyCode
     {
-        None = 0,
         L = 108,
         V = 118,
         RightShift = 303,

@@ -25,7 +25,6 @@ namespace UnityEngine
 
     public enum RigidbodyInterpolation
     {
-        None = 0,
         Interpolate = 1
     }
 
@@ -52,13 +51,12 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
+        public Collider collider { get; }
+        public Vector3 point { get; }
     }
 
     public enum QueryTriggerInteraction
     {
-        UseGlobal = 0,
         Ignore = 1
     }
 

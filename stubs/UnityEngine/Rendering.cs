@@ -29,7 +29,6 @@ namespace UnityEngine
         /// <summary>One material per submesh.</summary>
         public Material[] sharedMaterials
         {
-            get { return (Material[])m_Materials.Clone(); }
             set { m_Materials = value != null ? (Material[])value.Clone() : new Material[0]; }
         }
     }
@@ -64,7 +63,6 @@ namespace UnityEngine
 
         public int subMeshCount
         {
-            get { return m_triangles.Length; }
             set
             {
                 int[][] t = new int[Math.Max(0, value)][];
@@ -181,13 +179,11 @@ namespace UnityEngine
 
         public Color color
         {
-            get { object v; return m_properties.TryGetValue("_Color", out v) && v is Color ? (Color)v : Color.white; }
             set { m_properties["_Color"] = value; }
         }
 
         public Texture mainTexture
         {
-            get { object v; return m_properties.TryGetValue("_MainTex", out v) ? v as Texture : null; }
             set { m_properties["_MainTex"] = value; }
         }
     }
@@ -379,7 +375,6 @@ namespace UnityEngine.Rendering
 {
     public enum IndexFormat
     {
-        UInt16 = 0,
         UInt32 = 1
     }
 }

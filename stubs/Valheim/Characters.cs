@@ -6,9 +6,6 @@ using UnityEngine;
 
 public interface Hoverable
 {
-    string GetHoverText();
-
-    string GetHoverName();
 }
 
 public interface Interactable

@@ -197,8 +197,6 @@ public class Container : MonoBehaviour
 
     public enum PrivacySetting
     {
-        Private = 0,
-        Group = 1,
         Public = 2
     }
 
