@@ -882,7 +882,7 @@ namespace Transporter
                 float fuelToConsume = dt / Mathf.Max(1.0f, TransporterConfig.Data.SecondsPerFuelUnit);
                 CurrentFuel = Mathf.Max(0f, CurrentFuel - fuelToConsume);
 
-                if (CurrentFuel <= 0f)
+                if (CurrentFuel <= 0.01f)
                 {
                     m_targetPlayer.Message(MessageHud.MessageType.Center, "The Transporter is out of steam fuel. Shift+E, add coal or wood.");
                     DriverSay("We're bone dry. Put some coal in the belly or start walking.");

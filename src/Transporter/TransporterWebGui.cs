@@ -275,9 +275,7 @@ namespace Transporter
             }
             else if (action == "reset_defaults")
             {
-                // Defaults come from a freshly constructed settings object. FollowSpeed,
-                // SprintSpeed, TurnSpeed, StopDistance and SecondsPerFuelUnit are not reset here,
-                // even though /apply writes them.
+                // Defaults come from a freshly constructed settings object.
                 var defaults = new TransporterSettingsData();
                 var current = TransporterConfig.Data;
                 
@@ -313,6 +311,11 @@ namespace Transporter
                 current.SpeechInterval = defaults.SpeechInterval;
                 current.HudPositionX = defaults.HudPositionX;
                 current.HudPositionY = defaults.HudPositionY;
+                current.FollowSpeed = defaults.FollowSpeed;
+                current.SprintSpeed = defaults.SprintSpeed;
+                current.TurnSpeed = defaults.TurnSpeed;
+                current.StopDistance = defaults.StopDistance;
+                current.SecondsPerFuelUnit = defaults.SecondsPerFuelUnit;
 
                 TransporterConfig.ApplyLightMode(defaults.LightMode);
 

@@ -142,6 +142,23 @@ namespace Transporter.Tests
         }
 
         [Fact]
+        public void ResetDefaultsBringsBackTheDrivingAndFuelSettingsThatApplyWrites()
+        {
+            HostWorld w = Start();
+            JObject config = (JObject)JObject.Parse(Http("GET", "/state").Item2)["config"];
+            string[] names = { "FollowSpeed", "SprintSpeed", "TurnSpeed", "StopDistance", "SecondsPerFuelUnit" };
+            foreach (string name in names) config[name] = 3.0;
+            Assert.Equal(200, Http("POST", "/apply", config.ToString(), "http://127.0.0.1:8791").Item1);
+            Assert.Equal(3f, TransporterConfig.Data.SecondsPerFuelUnit);
+
+            Assert.Equal(200, Command("reset_defaults"));
+            JObject saved = JObject.Parse(File.ReadAllText(w.SettingsFile));
+            JObject defaults = JObject.FromObject(new TransporterSettingsData());
+            foreach (string name in names)
+                Assert.Equal((double)defaults[name], (double)saved[name]);
+        }
+
+        [Fact]
         public void LoadGlbBuildsThePlaceholderModelsAndRejectsBadFiles()
         {
             HostWorld w = new HostWorld(Root);

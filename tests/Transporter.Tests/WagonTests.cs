@@ -105,6 +105,36 @@ namespace Transporter.Tests
         }
 
         [Fact]
+        public void RunningDryAtTheDefaultFuelRateStopsTheWagonWithTheOutOfFuelWarning()
+        {
+            HostWorld w;
+            TransporterVehicle wagon = StartWithWagon(out w, 25f);
+            Assert.Equal(12f, TransporterConfig.Data.SecondsPerFuelUnit);
+            wagon.CurrentFuel = 0.1f;
+            w.Press(KeyCode.V);
+
+            Walk(w, Vector3.right * 3f, 3f);
+            Assert.True(wagon.CurrentFuel <= 0.01f);
+            Assert.True(HasMessage("out of steam fuel"));
+            Assert.Contains(Chat.NpcTexts, t => t.Contains("bone dry"));
+            Assert.True(wagon.CurrentSpeed < 0.3f, "it stops");
+        }
+
+        [Fact]
+        public void ALetterHotkeySetInTheConfigIsKeptAndTogglesFollowing()
+        {
+            HostWorld w = Start("[1 - General]\nCommandHotkey = B\n");
+            TransporterVehicle wagon = w.PlaceWagon(10f);
+            w.Tick();
+
+            Assert.Contains("CommandHotkey = B", System.IO.File.ReadAllText(w.ConfigFile));
+            w.Press(KeyCode.B);
+            Assert.True(wagon.IsFollowing());
+            w.Press(KeyCode.B);
+            Assert.False(wagon.IsFollowing());
+        }
+
+        [Fact]
         public void InteractOpensCargoOrBoilerAndTheBoilerBurnsBinFuelIntoTheTank()
         {
             HostWorld w;
