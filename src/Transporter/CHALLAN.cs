@@ -1024,11 +1024,27 @@ namespace TRANSPORTER
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
-                                dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
+                                if (bound != null)
+                                {
+                                    bound.Row.Table.Rows.Remove(bound.Row);
+                                }
+                                else
+                                {
+                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                }
                             }
                             else
                             {
-                                dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
+                                if (bound != null)
+                                {
+                                    bound.Row.Table.Rows.Remove(bound.Row);
+                                }
+                                else
+                                {
+                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                }
                             }
                             GETGSELECT();
                             GETGTCOUNT();
@@ -2129,6 +2145,7 @@ namespace TRANSPORTER
                     rowSelect = dgvCHALLAN.CurrentCell.RowIndex;
                     dateCHALLAN.Value = Convert.ToDateTime(dgvCHALLAN.Rows[rowSelect].Cells[0].FormattedValue.ToString());
                     txtVECHILENO.Text = dgvCHALLAN.Rows[rowSelect].Cells[1].FormattedValue.ToString();
+                    txtVOWNER.Text = dgvCHALLAN.Rows[rowSelect].Cells[19].FormattedValue.ToString();
                     txtCHALLANNO.Text = dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString();
                     txtFROM.Text = dgvCHALLAN.Rows[rowSelect].Cells[3].FormattedValue.ToString();
                     txtTO.Text = dgvCHALLAN.Rows[rowSelect].Cells[4].FormattedValue.ToString();
@@ -2225,11 +2242,27 @@ namespace TRANSPORTER
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
-                                dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
+                                if (bound != null)
+                                {
+                                    bound.Row.Table.Rows.Remove(bound.Row);
+                                }
+                                else
+                                {
+                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                }
                             }
                             else
                             {
-                                dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
+                                if (bound != null)
+                                {
+                                    bound.Row.Table.Rows.Remove(bound.Row);
+                                }
+                                else
+                                {
+                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
+                                }
                             }
                             GETGSELECT();
                             GETGTCOUNT();
@@ -2323,7 +2356,7 @@ namespace TRANSPORTER
                     tooltip.Show("BILL NO. SHOULD NOT EMPTY", txtBILLNO);
                     txtBILLNO.Focus();
                 }
-                else
+                else if (!string.IsNullOrEmpty(txtCHALLANNO.Text.Trim()))
                 {
                     //CHECK IN EXISTING DB
                     con.Open();
@@ -3436,7 +3469,7 @@ namespace TRANSPORTER
             this.dgvCHALLAN.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.dgvCHALLAN.Size = new Size(874, 370);
             this.dgvCHALLAN.TabIndex = 47;
-            this.dgvCHALLAN.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dgvCHALLAN_RowHeaderMouseClick);
+            this.dgvCHALLAN.MouseClick += RowHeaderClick.Raise(this.dgvCHALLAN_RowHeaderMouseClick);
             // 
             // label23
             // 

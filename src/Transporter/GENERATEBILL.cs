@@ -1248,7 +1248,15 @@ namespace TRANSPORTER
                 {
                     if (MessageBox.Show("ARE YOU SURE WANT TO DELETE ?", "DELETE", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        dgvRACKBILL.Rows.RemoveAt(e.RowIndex);
+                        DataRowView bound = dgvRACKBILL.Rows[e.RowIndex].DataBoundItem as DataRowView;
+                        if (bound != null)
+                        {
+                            bound.Row.Table.Rows.Remove(bound.Row);
+                        }
+                        else
+                        {
+                            dgvRACKBILL.Rows.RemoveAt(e.RowIndex);
+                        }
                         // Totals are recomputed so gross, TDS and net match the remaining rows.
                         GETTOTAL();
                     }

@@ -1392,7 +1392,15 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
 
                     if (index != -1)
                     {
-                        dgvMKTPMT.Rows.RemoveAt(index);
+                        DataRowView bound = dgvMKTPMT.Rows[index].DataBoundItem as DataRowView;
+                        if (bound != null)
+                        {
+                            bound.Row.Table.Rows.Remove(bound.Row);
+                        }
+                        else
+                        {
+                            dgvMKTPMT.Rows.RemoveAt(index);
+                        }
                     }
 
                     // Totals are recomputed after the removal.

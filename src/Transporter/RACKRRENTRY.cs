@@ -1220,7 +1220,15 @@ namespace TRANSPORTER
                             cmd.ExecuteNonQuery();
                             con.Close();
 
-                            dgvRACKENTRY.Rows.RemoveAt(i);
+                            DataRowView bound = dgvRACKENTRY.Rows[i].DataBoundItem as DataRowView;
+                            if (bound != null)
+                            {
+                                bound.Row.Table.Rows.Remove(bound.Row);
+                            }
+                            else
+                            {
+                                dgvRACKENTRY.Rows.RemoveAt(i);
+                            }
                             GETGSELECT();
                             GETTOTAL();
                             txtRRNO.Focus();
@@ -2098,7 +2106,15 @@ namespace TRANSPORTER
                             cmd.ExecuteNonQuery();
                             con.Close();
 
-                            dgvRACKENTRY.Rows.RemoveAt(i);
+                            DataRowView bound = dgvRACKENTRY.Rows[i].DataBoundItem as DataRowView;
+                            if (bound != null)
+                            {
+                                bound.Row.Table.Rows.Remove(bound.Row);
+                            }
+                            else
+                            {
+                                dgvRACKENTRY.Rows.RemoveAt(i);
+                            }
                             GETGSELECT();
                             GETTOTAL();
                             txtRRNO.Focus();

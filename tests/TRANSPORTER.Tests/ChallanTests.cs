@@ -107,10 +107,9 @@ namespace TRANSPORTER.Tests
                         Assert.Equal(0, Rows("select BILLNO from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1", billNo, Session).Rows.Count);
                         Assert.Equal(new[] { "N", "N" }, GatePassBills(challans));
 
-                        // No error box. (When the focus leaves the emptied challan box, e.g. as the form
-                        // resets after SAVE, its Leave handler says it can't claim challan "": left out.)
+                        // No error box.
                         Assert.Equal(new[] { "RECORD SAVED SUCCESSFULLY", "PRINT", "Modify", "RECORD UPDATED SUCCESSFULLY", "PRINT", "BILL NO. DELETED SUCCESSFULLY" },
-                            boxes.Texts.Where(t => t != "YOU CAN'T CLAIM THIS CHALLAN NO.").Select(t => t.Contains("PRINT") ? "PRINT" : t.Contains("Modify") ? "Modify" : t).ToArray());
+                            boxes.Texts.Select(t => t.Contains("PRINT") ? "PRINT" : t.Contains("Modify") ? "Modify" : t).ToArray());
                     }
                     finally
                     {
@@ -128,6 +127,101 @@ namespace TRANSPORTER.Tests
                 Exec("delete from TELRONO_GATEPASS where ChallanNo like @p0", tag + "%");
                 Exec("delete from TELRONO_ROUTE where FROMLOCATION=@p0", from);
             }
+        }
+
+        [Fact]
+        public void CHALLAN_focus_leaves_the_empty_challan_box_for_TDS_and_SAVE_stores_the_bill()
+        {
+            string tag = NewTag("C7");
+            string[] challans = SeedChallans(tag, 1);
+            try
+            {
+                AsUser(output, Answer, boxes =>
+                {
+                    LOGIN login;
+                    CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                    string billNo = SaveNewBill(f, challans);
+                    DataTable rows = Rows("select CHALLANNO,GAMOUNT,TDSAMT,TAMOUNT from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL'", billNo, Session);
+                    Assert.Equal(new object[] { challans[0], "3450.00", "34.50", "3415.50" }, rows.Rows.Cast<DataRow>().Single().ItemArray);
+                    Assert.Equal(new[] { "RECORD SAVED SUCCESSFULLY", "PRINT" }, boxes.Texts.Select(t => t.Contains("PRINT") ? "PRINT" : t).ToArray());
+                });
+            }
+            finally
+            {
+                CleanChallans(tag);
+            }
+        }
+
+        [Fact]
+        public void CHALLAN_row_header_edit_and_ADD_keep_the_vehicle_owner_of_the_line()
+        {
+            string tag = NewTag("C6");
+            string[] challans = SeedChallans(tag, 1);
+            try
+            {
+                AsUser(output, Answer, boxes =>
+                {
+                    LOGIN login;
+                    CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                    DataGridView grid = Get<DataGridView>(f, "dgvCHALLAN");
+                    string billNo = SaveNewBill(f, challans);
+                    Get<ComboBox>(f, "cmbOPERATION").SelectedItem = "MODIFY";
+                    Box(f, "txtBILLNO").Text = billNo;
+
+                    ClickRowHeader(grid, 0);
+                    Assert.Equal("KEDAR " + tag, Box(f, "txtVOWNER").Text);
+                    TabTo(f, "btnADD");
+                    Ui.Click(Get<Button>(f, "btnADD"));
+                    FocusOn(f, "btnSAVE");
+                    Ui.Click(Get<Button>(f, "btnSAVE"));
+                    DataTable rows = Rows("select VEHICLEOWNER,GAMOUNT from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL'", billNo, Session);
+                    Assert.Equal(new object[] { "KEDAR " + tag, "3450.00" }, rows.Rows.Cast<DataRow>().Single().ItemArray);
+                });
+            }
+            finally
+            {
+                CleanChallans(tag);
+            }
+        }
+
+        /// <summary>A route, a particular of 50 kg a bag, and count gate passes of 300 bags on it, owned by "KEDAR tag".</summary>
+        internal static string[] SeedChallans(string tag, int count)
+        {
+            string from = tag + "-FROM";
+            Exec("insert into TELRONO_ROUTE(FROMLOCATION,TOLOCATION,DISTANCE,FAIR,LOADING,UNLOADING) values(@p0,@p1,'75','180','1.50','1.00')", from, tag + "-TO");
+            Exec("insert into TELRONO_PARTICULAR(Particular,PBKG) values(@p0,'50')", tag + "MAIZE");
+            string[] challans = Enumerable.Range(1, count).Select(i => tag + "K" + i).ToArray();
+            foreach (string challan in challans)
+            {
+                InsertGatePass(challan, DateTime.Today, "MH12K" + tag.Substring(tag.Length - 4), "KEDAR " + tag, from, tag + "-TO", tag + "MAIZE", "50", "300", "15.00", "0");
+            }
+            return challans;
+        }
+
+        internal static void CleanChallans(string tag)
+        {
+            Exec("delete from TELRONO_CHALLAN where CHALLANNO like @p0", tag + "%");
+            Exec("delete from TELRONO_GATEPASS where ChallanNo like @p0", tag + "%");
+            Exec("delete from TELRONO_ROUTE where FROMLOCATION=@p0", tag + "-FROM");
+            Exec("delete from TELRONO_PARTICULAR where Particular=@p0", tag + "MAIZE");
+        }
+
+        /// <summary>In NEW, enters the challans as a user does, TDS 1%, and saves: the bill number saved.</summary>
+        internal static string SaveNewBill(CHALLAN f, string[] challans)
+        {
+            string billNo = Box(f, "txtBILLNO").Text;
+            foreach (string challan in challans)
+            {
+                EnterLine(f, "txtCHALLANNO", challan);
+            }
+            // ADD leaves the focus in the emptied challan box, which the user leaves for TDS(%).
+            Assert.True(Box(f, "txtCHALLANNO").Focused);
+            FocusOn(f, "txtTDSPER");
+            Assert.True(Box(f, "txtTDSPER").Focused, "the focus leaves the empty challan box");
+            Box(f, "txtTDSPER").Text = "1";
+            FocusOn(f, "btnSAVE");
+            Ui.Click(Get<Button>(f, "btnSAVE"));
+            return billNo;
         }
 
         private static string[] GatePassBills(string[] challans)

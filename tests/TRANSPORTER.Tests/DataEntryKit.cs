@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace TRANSPORTER.Tests
 {
@@ -37,6 +38,27 @@ namespace TRANSPORTER.Tests
             return screen;
         }
 
+        /// <summary>Runs a user's steps on the UI thread with the screens' questions answered, writes the boxes shown to the test output, and closes every form.</summary>
+        public static void AsUser(ITestOutputHelper output, Func<string, string> answer, Action<MessageBoxAnswerer> steps)
+        {
+            Ui.Run(() =>
+            {
+                using (MessageBoxAnswerer boxes = new MessageBoxAnswerer(answer))
+                try
+                {
+                    steps(boxes);
+                }
+                finally
+                {
+                    foreach (string text in boxes.Texts)
+                    {
+                        output.WriteLine("message box: " + text);
+                    }
+                    Ui.CloseAllForms();
+                }
+            });
+        }
+
         /// <summary>A control (or other field) of a screen by its designer name.</summary>
         public static T Get<T>(Form screen, string name)
         {
@@ -62,19 +84,57 @@ namespace TRANSPORTER.Tests
             Raise(c, "OnLeave", EventArgs.Empty);
         }
 
+        /// <summary>Moves the focus to a control of the shown screen, as a click or Tab does: the focused control's Leave runs.</summary>
+        public static void FocusOn(Form screen, string name)
+        {
+            screen.Activate();
+            Ui.GetField<Control>(screen, name).Focus();
+            Application.DoEvents();
+        }
+
+        /// <summary>Presses Tab (the screens' Enter does the same) until the named control has the focus: each control left runs its Leave.</summary>
+        public static void TabTo(Form screen, string name)
+        {
+            Control target = Ui.GetField<Control>(screen, name);
+            for (int i = 0; i < 60 && !target.Focused; i++)
+            {
+                screen.SelectNextControl(screen.ActiveControl, true, true, true, true);
+                Application.DoEvents();
+            }
+            Assert.True(target.Focused, "Tab reaches " + name);
+        }
+
+        /// <summary>Enters a grid line as a user does: clicks into the first box, types, tabs to each next box (name, text, ...) and on to ADD, and clicks it.</summary>
+        public static void EnterLine(Form screen, params string[] boxesAndTexts)
+        {
+            FocusOn(screen, boxesAndTexts[0]);
+            for (int i = 0; i < boxesAndTexts.Length; i += 2)
+            {
+                TabTo(screen, boxesAndTexts[i]);
+                Box(screen, boxesAndTexts[i]).Text = boxesAndTexts[i + 1];
+            }
+            TabTo(screen, "btnADD");
+            Ui.Click(Get<Button>(screen, "btnADD"));
+        }
+
         /// <summary>Raises Click on a control that has no PerformClick (e.g. a PictureBox).</summary>
         public static void Click(Control c)
         {
             Raise(c, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>Makes the row current and clicks its row header.</summary>
+        /// <summary>Clicks the row's header as the mouse does: the grid's MouseClick at a point of the header.</summary>
         public static void ClickRowHeader(DataGridView grid, int row)
         {
-            DataGridViewCell cell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-            grid.CurrentCell = cell;
-            MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-            Raise(grid, "OnRowHeaderMouseClick", new DataGridViewCellMouseEventArgs(-1, row, 5, 5, mouse));
+            System.Drawing.Rectangle shown = grid.GetRowDisplayRectangle(row, false);
+            Raise(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, shown.X + 5, shown.Y + shown.Height / 2, 0));
+        }
+
+        /// <summary>Makes the cell current and clicks it.</summary>
+        public static void ClickCell(DataGridView grid, int row, int column)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(column, row));
         }
 
         /// <summary>The shown text of a grid cell.</summary>
