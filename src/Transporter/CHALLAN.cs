@@ -1024,27 +1024,11 @@ namespace TRANSPORTER
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
-                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
-                                if (bound != null)
-                                {
-                                    bound.Row.Table.Rows.Remove(bound.Row);
-                                }
-                                else
-                                {
-                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
-                                }
+                                GridRow.Remove(dgvCHALLAN, rowSelect);
                             }
                             else
                             {
-                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
-                                if (bound != null)
-                                {
-                                    bound.Row.Table.Rows.Remove(bound.Row);
-                                }
-                                else
-                                {
-                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
-                                }
+                                GridRow.Remove(dgvCHALLAN, rowSelect);
                             }
                             GETGSELECT();
                             GETGTCOUNT();
@@ -2242,27 +2226,11 @@ namespace TRANSPORTER
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
-                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
-                                if (bound != null)
-                                {
-                                    bound.Row.Table.Rows.Remove(bound.Row);
-                                }
-                                else
-                                {
-                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
-                                }
+                                GridRow.Remove(dgvCHALLAN, rowSelect);
                             }
                             else
                             {
-                                DataRowView bound = dgvCHALLAN.Rows[rowSelect].DataBoundItem as DataRowView;
-                                if (bound != null)
-                                {
-                                    bound.Row.Table.Rows.Remove(bound.Row);
-                                }
-                                else
-                                {
-                                    dgvCHALLAN.Rows.RemoveAt(rowSelect);
-                                }
+                                GridRow.Remove(dgvCHALLAN, rowSelect);
                             }
                             GETGSELECT();
                             GETGTCOUNT();
@@ -3469,7 +3437,7 @@ namespace TRANSPORTER
             this.dgvCHALLAN.RowHeadersDefaultCellStyle = dataGridViewCellStyle4;
             this.dgvCHALLAN.Size = new Size(874, 370);
             this.dgvCHALLAN.TabIndex = 47;
-            this.dgvCHALLAN.MouseClick += RowHeaderClick.Raise(this.dgvCHALLAN_RowHeaderMouseClick);
+            this.dgvCHALLAN.MouseClick += GridRow.HeaderClick(this.dgvCHALLAN_RowHeaderMouseClick);
             // 
             // label23
             // 

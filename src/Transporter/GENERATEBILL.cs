@@ -1242,21 +1242,13 @@ namespace TRANSPORTER
         {
             try
             {
-                // Column 0 is the delete image. A header click gives RowIndex -1, and the RemoveAt
+                // Column 0 is the delete image. A header click gives RowIndex -1, and the removal
                 // failure is swallowed by the empty catch.
                 if (e.ColumnIndex == 0)//delete entry
                 {
                     if (MessageBox.Show("ARE YOU SURE WANT TO DELETE ?", "DELETE", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        DataRowView bound = dgvRACKBILL.Rows[e.RowIndex].DataBoundItem as DataRowView;
-                        if (bound != null)
-                        {
-                            bound.Row.Table.Rows.Remove(bound.Row);
-                        }
-                        else
-                        {
-                            dgvRACKBILL.Rows.RemoveAt(e.RowIndex);
-                        }
+                        GridRow.Remove(dgvRACKBILL, e.RowIndex);
                         // Totals are recomputed so gross, TDS and net match the remaining rows.
                         GETTOTAL();
                     }

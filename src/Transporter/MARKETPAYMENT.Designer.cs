@@ -470,7 +470,7 @@ namespace TRANSPORTER
             this.dgvMKTPMT.Name = "dgvMKTPMT";
             this.dgvMKTPMT.Size = new System.Drawing.Size(873, 398);
             this.dgvMKTPMT.TabIndex = 50;
-            this.dgvMKTPMT.MouseClick += TRANSPORTER.CLASS.RowHeaderClick.Raise(this.dgvMKTPMT_RowHeaderMouseClick);
+            this.dgvMKTPMT.MouseClick += TRANSPORTER.CLASS.GridRow.HeaderClick(this.dgvMKTPMT_RowHeaderMouseClick);
             // 
             // Column1
             // 

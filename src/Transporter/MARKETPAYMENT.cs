@@ -1392,15 +1392,7 @@ where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSIO
 
                     if (index != -1)
                     {
-                        DataRowView bound = dgvMKTPMT.Rows[index].DataBoundItem as DataRowView;
-                        if (bound != null)
-                        {
-                            bound.Row.Table.Rows.Remove(bound.Row);
-                        }
-                        else
-                        {
-                            dgvMKTPMT.Rows.RemoveAt(index);
-                        }
+                        TRANSPORTER.CLASS.GridRow.Remove(dgvMKTPMT, index);
                     }
 
                     // Totals are recomputed after the removal.

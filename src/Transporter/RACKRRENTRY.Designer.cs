@@ -543,7 +543,7 @@ namespace TRANSPORTER
             this.dgvRACKENTRY.Name = "dgvRACKENTRY";
             this.dgvRACKENTRY.Size = new System.Drawing.Size(1272, 361);
             this.dgvRACKENTRY.TabIndex = 61;
-            this.dgvRACKENTRY.MouseClick += TRANSPORTER.CLASS.RowHeaderClick.Raise(this.dgvRACKENTRY_RowHeaderMouseClick);
+            this.dgvRACKENTRY.MouseClick += TRANSPORTER.CLASS.GridRow.HeaderClick(this.dgvRACKENTRY_RowHeaderMouseClick);
             // 
             // txtTOTRRBAG
             // 

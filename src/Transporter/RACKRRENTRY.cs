@@ -1220,15 +1220,7 @@ namespace TRANSPORTER
                             cmd.ExecuteNonQuery();
                             con.Close();
 
-                            DataRowView bound = dgvRACKENTRY.Rows[i].DataBoundItem as DataRowView;
-                            if (bound != null)
-                            {
-                                bound.Row.Table.Rows.Remove(bound.Row);
-                            }
-                            else
-                            {
-                                dgvRACKENTRY.Rows.RemoveAt(i);
-                            }
+                            TRANSPORTER.CLASS.GridRow.Remove(dgvRACKENTRY, i);
                             GETGSELECT();
                             GETTOTAL();
                             txtRRNO.Focus();
@@ -2106,15 +2098,7 @@ namespace TRANSPORTER
                             cmd.ExecuteNonQuery();
                             con.Close();
 
-                            DataRowView bound = dgvRACKENTRY.Rows[i].DataBoundItem as DataRowView;
-                            if (bound != null)
-                            {
-                                bound.Row.Table.Rows.Remove(bound.Row);
-                            }
-                            else
-                            {
-                                dgvRACKENTRY.Rows.RemoveAt(i);
-                            }
+                            TRANSPORTER.CLASS.GridRow.Remove(dgvRACKENTRY, i);
                             GETGSELECT();
                             GETTOTAL();
                             txtRRNO.Focus();
