@@ -370,28 +370,38 @@ namespace TRANSPORTER
                             else
                             {
                                 // For a NEW bill whose number already exists, the stored rows are
-                                // updated from the entry boxes in a single statement. Grid lines
-                                // are not written on this path.
-                                string updtQRY = "update PCSNP_GENERATEBILL set BILLDATE=@BILLDATE,RRNO=@RRNO,PARTICULAR=@PARTICULAR,FROMLOCATION=@FROMLOCATION,TOLOCATION=@TOLOCATION,BKG=@BKG,BAG=@BAG,MT=@MT,DISTANCE=@DISTANCE,AMOUNT=@AMOUNT,GAMOUNT=@GAMOUNT,TDSPER=@TDSPER,TDSAMT=@TDSAMT,TAMOUNT=@TAMOUNT where BILLNO=@BILLNO and SESSION=@SESSION";
-                                cmd = new SqlCommand(updtQRY, con);
+                                // replaced by the grid lines in one transaction.
+                                string dltbillQRY = "delete from PCSNP_GENERATEBILL where BILLNO=@BILLNO and SESSION=@SESSION";
+                                cmd = new SqlCommand(dltbillQRY, con);
                                 cmd.Parameters.AddWithValue("@BILLNO", txtBILLNO.Text.Trim());
-                                cmd.Parameters.AddWithValue("@RRNO", txtRRNO.Text.Trim());
-                                cmd.Parameters.AddWithValue("@BILLDATE", Convert.ToDateTime(dateBILL.Text));
-                                cmd.Parameters.AddWithValue("@PARTICULAR", txtPARTICULAR.Text.Trim());
-                                cmd.Parameters.AddWithValue("@FROMLOCATION", txtFROM.Text.Trim());
-                                cmd.Parameters.AddWithValue("@TOLOCATION", txtTO.Text.Trim());
-                                cmd.Parameters.AddWithValue("@BKG", txtBKG.Text.Trim());
-                                cmd.Parameters.AddWithValue("@BAG", txtBAG.Text.Trim());
-                                cmd.Parameters.AddWithValue("@MT", txtMT.Text.Trim());
-                                cmd.Parameters.AddWithValue("@DISTANCE", txtDISTANCE.Text.Trim());
-                                cmd.Parameters.AddWithValue("@AMOUNT", txtAMT.Text.Trim());
-                                cmd.Parameters.AddWithValue("@GAMOUNT", txtGAMT.Text.Trim());
-                                cmd.Parameters.AddWithValue("@TDSPER", txtTDSPER.Text.Trim());
-                                cmd.Parameters.AddWithValue("@TDSAMT", txtTDSAMT.Text.Trim());
-                                cmd.Parameters.AddWithValue("@TAMOUNT", txtTAMT.Text.Trim());
                                 cmd.Parameters.AddWithValue("@SESSION", session);
                                 con.Open();
+                                SqlTransaction tran = con.BeginTransaction();
+                                cmd.Transaction = tran;
                                 cmd.ExecuteNonQuery();
+                                for (i = 0; i < dgvRACKBILL.Rows.Count; i++)
+                                {
+                                    string addbillQRY = "insert into PCSNP_GENERATEBILL(BILLNO,RRNO,BILLDATE,PARTICULAR,FROMLOCATION,TOLOCATION,BKG,BAG,MT,DISTANCE,AMOUNT,GAMOUNT,TDSPER,TDSAMT,TAMOUNT,SESSION)values(@BILLNO,@RRNO,@BILLDATE,@PARTICULAR,@FROMLOCATION,@TOLOCATION,@BKG,@BAG,@MT,@DISTANCE,@AMOUNT,@GAMOUNT,@TDSPER,@TDSAMT,@TAMOUNT,@SESSION)";
+                                    cmd = new SqlCommand(addbillQRY, con, tran);
+                                    cmd.Parameters.AddWithValue("@BILLNO", txtBILLNO.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@RRNO", txtRRNO.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@BILLDATE", Convert.ToDateTime(dateBILL.Text));
+                                    cmd.Parameters.AddWithValue("@PARTICULAR", txtPARTICULAR.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@FROMLOCATION", dgvRACKBILL.Rows[i].Cells[1].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@TOLOCATION", dgvRACKBILL.Rows[i].Cells[2].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@BKG", dgvRACKBILL.Rows[i].Cells[3].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@BAG", dgvRACKBILL.Rows[i].Cells[4].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@MT", dgvRACKBILL.Rows[i].Cells[5].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@DISTANCE", dgvRACKBILL.Rows[i].Cells[6].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@AMOUNT", dgvRACKBILL.Rows[i].Cells[7].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@GAMOUNT", dgvRACKBILL.Rows[i].Cells[8].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@TDSPER", txtTDSPER.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@TDSAMT", txtTDSAMT.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@TAMOUNT", txtTAMT.Text.Trim());
+                                    cmd.Parameters.AddWithValue("@SESSION", session);
+                                    cmd.ExecuteNonQuery();
+                                }
+                                tran.Commit();
                                 con.Close();
                                 MessageBox.Show("BILL UPDATED SUCCESSFULLY");
                                 GETPRINT();
@@ -527,8 +537,9 @@ namespace TRANSPORTER
                                 cmd.Parameters.AddWithValue("@BILLNO", txtBILLNO.Text.Trim());
                                 cmd.Parameters.AddWithValue("@SESSION", session);
                                 con.Open();
+                                SqlTransaction tran = con.BeginTransaction();
+                                cmd.Transaction = tran;
                                 cmd.ExecuteNonQuery();
-                                con.Close();
                                 for (i = 0; i < dgvRACKBILL.Rows.Count; i++)
                                 {
                                     string addbillQRY = "insert into PCSNP_GENERATEBILL(BILLNO,RRNO,BILLDATE,PARTICULAR,FROMLOCATION,TOLOCATION,BKG,BAG,MT,DISTANCE,AMOUNT,GAMOUNT,TDSPER,TDSAMT,TAMOUNT,SESSION)values(@BILLNO,@RRNO,@BILLDATE,@PARTICULAR,@FROMLOCATION,@TOLOCATION,@BKG,@BAG,@MT,@DISTANCE,@AMOUNT,@GAMOUNT,@TDSPER,@TDSAMT,@TAMOUNT,@SESSION)";
@@ -549,10 +560,11 @@ namespace TRANSPORTER
                                     cmd.Parameters.AddWithValue("@TDSAMT", txtTDSAMT.Text.Trim());
                                     cmd.Parameters.AddWithValue("@TAMOUNT", txtTAMT.Text.Trim());
                                     cmd.Parameters.AddWithValue("@SESSION", session);
-                                    con.Open();
+                                    cmd.Transaction = tran;
                                     cmd.ExecuteNonQuery();
-                                    con.Close();
                                 }
+                                tran.Commit();
+                                con.Close();
                                 MessageBox.Show("BILL UPDATED SUCCESSFULLY");
                                 GETPRINT();
                                 // A modified bill keeps its number, so the counter is not advanced
@@ -923,10 +935,10 @@ namespace TRANSPORTER
                 txtTDSAMT.Text = "0";
                 txtTAMT.Text = txtGAMT.Text.Trim();
             }
-            else
+            else if (!string.IsNullOrEmpty(txtGAMT.Text.Trim()))
             {
-               // Same TDS and net rule as GETTOTAL, applied when leaving the rate box. A
-               // non-numeric or empty gross throws and is caught by nothing here.
+               // Same TDS and net rule as GETTOTAL, applied when leaving the rate box. An
+               // empty gross skips it; a non-numeric gross throws and is caught by nothing here.
                txtTDSAMT.Text =((Convert.ToDouble(txtGAMT.Text.Trim()) * Convert.ToDouble(txtTDSPER.Text.Trim()))/100).ToString("0.00");
                txtTAMT.Text = (Convert.ToDouble(txtGAMT.Text.Trim()) - Convert.ToDouble(txtTDSAMT.Text.Trim())).ToString("0.00");
             }

@@ -90,6 +90,24 @@ namespace SqlServerStandIn
             }
         }
 
+        /// <summary>A transaction manager request (SqlTransaction): START TRANSACTION, COMMIT or ROLLBACK on the
+        /// MariaDB connection. False after an error, which has been written with its DONE.</summary>
+        public bool Transaction(string statement)
+        {
+            try
+            {
+                EnsureOpen();
+                using var cmd = new MySqlCommand(statement, _conn);
+                cmd.ExecuteNonQuery();
+                return true;
+            }
+            catch (MySqlException e)
+            {
+                WriteFailure(SqlServerNumber(e.Number), e.Message, false);
+                return false;
+            }
+        }
+
         /// <summary>Reconnects when MariaDB dropped the connection (restarted, timed out).</summary>
         void EnsureOpen()
         {

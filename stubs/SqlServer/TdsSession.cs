@@ -339,14 +339,20 @@ namespace SqlServerStandIn
 
         void OnTransactionManager(byte[] p)
         {
-            // Transactions through the TM request (SqlTransaction) are not used by the project; the
-            // statements run in autocommit. The request is acknowledged so the client goes on.
+            // A SqlTransaction: one local transaction on the session's MariaDB connection, which the
+            // session's statements run in until it is committed or rolled back.
             var r = new TdsReader(p, SkipAllHeaders(p));
             int request = r.UShort();
             if (request == 5) // TM_BEGIN_XACT
+            {
+                if (!_backend.Transaction("START TRANSACTION")) return;
                 WriteEnvChangeBytes(8, new byte[8] { 1, 0, 0, 0, 0, 0, 0, 0 }, Array.Empty<byte>());
+            }
             else if (request == 7 || request == 8) // TM_COMMIT_XACT / TM_ROLLBACK_XACT
+            {
+                if (!_backend.Transaction(request == 7 ? "COMMIT" : "ROLLBACK")) return;
                 WriteEnvChangeBytes(request == 7 ? 9 : 10, Array.Empty<byte>(), new byte[8] { 1, 0, 0, 0, 0, 0, 0, 0 });
+            }
             WriteDone(TokDone, DoneFinal, 0, 0);
         }
 

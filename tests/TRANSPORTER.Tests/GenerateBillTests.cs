@@ -44,6 +44,7 @@ namespace TRANSPORTER.Tests
                         TypeInto(f, "txtRRNO", rr);
                         Assert.Equal("WHEAT", Box(f, "txtPARTICULAR").Text);
                         Assert.Equal("50", Box(f, "txtBKG").Text);
+                        TypeInto(f, "txtTDSPER", "2"); // before any line: no gross amount to work it out from yet
                         AddLine(f, from, to1, "600", null);
                         AddLine(f, from, to2, "400", null);
                         Assert.Equal(2, grid.Rows.Count);
@@ -82,13 +83,27 @@ namespace TRANSPORTER.Tests
                         Assert.Equal(new[] { "1600.00", "2400.00", "4500.00" }, rows.Rows.Cast<DataRow>().Select(r => r["GAMOUNT"].ToString()).ToArray());
                         Assert.Equal(new object[] { "160", "1600.00", "170.00", "8330.00" }, rows.Rows[0].ItemArray);
 
+                        // NEW on a number that is stored already (another desk read the counter before this
+                        // bill was saved): the grid's line replaces the stored ones.
+                        Get<ComboBox>(f, "cmbOPERATION").SelectedItem = "NEW";
+                        Exec("update PCSNP_TRANSACTION_TYPE set Reference_No=@p0 where Transaction_Description='BILL' and Session=@p1", billNo.Substring("RB-".Length), Session);
+                        Ui.Click(Get<Button>(f, "btnRESET"));
+                        Assert.Equal(billNo, Box(f, "txtBILLNO").Text);
+                        TypeInto(f, "txtRRNO", rr);
+                        AddLine(f, from, to2, "100", null);
+                        TypeInto(f, "txtTDSPER", "2");
+                        Ui.Click(Get<Button>(f, "btnSAVE"));
+                        rows = Rows("select TOLOCATION,BAG,GAMOUNT from PCSNP_GENERATEBILL where BILLNO=@p0 and SESSION=@p1", billNo, Session);
+                        Assert.Equal(new object[] { to2, "100", "600.00" }, rows.Rows.Cast<DataRow>().Single().ItemArray);
+
                         // DELETE: loaded again and deleted.
+                        Get<ComboBox>(f, "cmbOPERATION").SelectedItem = "MODIFY";
                         Box(f, "txtBILLNO").Text = billNo;
-                        Assert.Equal(3, grid.Rows.Count);
+                        Assert.Equal(1, grid.Rows.Count);
                         Ui.Click(Get<Button>(f, "btnDELETE"));
                         Assert.Equal(0, Rows("select BILLNO from PCSNP_GENERATEBILL where BILLNO=@p0 and SESSION=@p1", billNo, Session).Rows.Count);
 
-                        Assert.Equal(new[] { "BILL SAVED SUCCESSFULLY", "PRINT", "BILL UPDATED SUCCESSFULLY", "PRINT", "BILL DELETED SUCCESSFULLY" },
+                        Assert.Equal(new[] { "BILL SAVED SUCCESSFULLY", "PRINT", "BILL UPDATED SUCCESSFULLY", "PRINT", "BILL UPDATED SUCCESSFULLY", "PRINT", "BILL DELETED SUCCESSFULLY" },
                             boxes.Texts.Select(t => t.Contains("PRINT") ? "PRINT" : t).ToArray());
                     }
                     finally
