@@ -175,7 +175,8 @@ namespace TRANSPORTER
 
             pcname = System.Windows.Forms.SystemInformation.ComputerName;
             
-         ipaddress =    GetIPAddress(Dns.GetHostName()).ToString();
+         IPAddress localip = GetIPAddress(Dns.GetHostName());
+         ipaddress = localip != null ? localip.ToString() : null;
             // tcp: forces the TCP protocol, and 1433 is the default SQL Server port.
             server = "tcp:" + pcname + ",1433"; 
             
