@@ -49,6 +49,7 @@ namespace TRANSPORTER.REPORT
                 dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument cryRpt = new ReportDocument();
+                this.FormClosed += (s, a) => { cryRpt.Close(); cryRpt.Dispose(); };
                 // RBILLTEXT and FIRM must match parameter fields defined in RACKBILL.rpt.
                 cryRpt.Load("C:\\TRANSPORTREPORTS\\"+"RACKBILL.rpt"); cryRpt.SetDataSource(dt);cryRpt.SetParameterValue("RBILLTEXT", rbilltext); cryRpt.SetParameterValue("FIRM", orgname); crystalReportViewer1.ReportSource = cryRpt;
             }
