@@ -1,5 +1,5 @@
 // A plain stand-in for Crystal Reports' Windows Forms viewer (CrystalDecisions.Windows.Forms), which can't be had here.
-// Written from the callers in src/Transporter (the REPORT forms and their designers): only the members they set.
+// Written from the callers in src/Transporter (the REPORT forms and their designers): only the members they use.
 // Given a ReportDocument as ReportSource, it shows the report's name and parameter values above a grid of the
 // bound rows, and a grid for each subreport's rows below. The shown name, parameters and grids are readable.
 using System;
@@ -24,6 +24,7 @@ namespace CrystalDecisions.Windows.Forms
         private readonly List<DataGridView> subreportGrids = new List<DataGridView>();
         private readonly Dictionary<string, string> shownParameters = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private string shownReportName;
+        private object reportSource;
 
         public CrystalReportViewer()
         {
@@ -54,12 +55,14 @@ namespace CrystalDecisions.Windows.Forms
         // The report is read when it is assigned: set its data and parameters first, as the callers do.
         public object ReportSource
         {
+            get { return reportSource; }
             set
             {
                 if (value != null && !(value is ReportDocument))
                 {
                     throw new NotSupportedException("This Crystal Reports stand-in shows a ReportDocument only, not " + value.GetType().FullName + ".");
                 }
+                reportSource = value;
                 ShowReport((ReportDocument)value);
             }
         }
