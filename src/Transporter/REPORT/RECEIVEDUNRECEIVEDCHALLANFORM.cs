@@ -22,6 +22,7 @@ namespace TRANSPORTER.REPORT
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         /// <summary>
         /// The combo text maps to the stored EntryType code by exact, case-sensitive match. Any
