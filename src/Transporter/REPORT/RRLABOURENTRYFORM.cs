@@ -79,6 +79,7 @@ namespace TRANSPORTER.REPORT
                     rrlabour.SetDataSource(dt);
                     rrlabour.SetParameterValue("FIRM", orgname);
                     crystalReportViewer1.ReportSource = rrlabour;
+                    this.FormClosed += (s, a) => { rrlabour.Close(); rrlabour.Dispose(); };
                 }
                 else
                 {
@@ -99,6 +100,7 @@ namespace TRANSPORTER.REPORT
                     rrlabour.SetDataSource(dt);
                     rrlabour.SetParameterValue("FIRM", orgname);
                     crystalReportViewer1.ReportSource = rrlabour;
+                    this.FormClosed += (s, a) => { rrlabour.Close(); rrlabour.Dispose(); };
                 }
 
             }
