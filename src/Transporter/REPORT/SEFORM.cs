@@ -22,6 +22,7 @@ namespace TRANSPORTER.REPORT
             dlac.CreateConnection();
             con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         public void DATA(string frm, string to, string tp, string ssn)
         {
