@@ -1944,7 +1944,7 @@ namespace Transporter
             unchecked
             {
                 int hash = data.Length;
-                for (int i = 0; i < data.Length; i += 8)
+                for (int i = 0; i < data.Length; i++)
                 {
                     hash = hash * 31 + data[i];
                 }

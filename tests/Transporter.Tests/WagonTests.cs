@@ -172,6 +172,16 @@ namespace Transporter.Tests
             Inventory stored = new Inventory("stored", null, 4, 3);
             stored.Load(new ZPackage(wagon.GetComponent<ZNetView>().GetZDO().GetByteArray("Transporter_FuelBin")));
             Assert.Equal("$item_coal", stored.GetAllItems().Single().m_shared.m_name);
+
+            // Another player stows one more coal: in the stored data only the stack count changes. Opening
+            // the boiler loads that.
+            int count = stored.GetAllItems().Single().m_stack + 1;
+            stored.GetAllItems().Single().m_stack = count;
+            ZPackage added = new ZPackage();
+            stored.Save(added);
+            wagon.GetComponent<ZNetView>().GetZDO().Set("Transporter_FuelBin", added.GetArray());
+            Assert.True(use.Interact(w.Player, false, true));
+            Assert.Equal(count, bin.GetAllItems().Single().m_stack);
         }
 
         [Fact]
