@@ -19,6 +19,7 @@ namespace Transporter
         private HttpListener m_listener;
         private Thread m_thread;
         private volatile bool m_running;
+        private SynchronizationContext m_mainContext;
 
         public TransporterWebGui(int port = 8791)
         {
@@ -34,6 +35,8 @@ namespace Transporter
                 m_listener.Start();
                 
                 m_running = true;
+                // Captured on the Unity main thread so scene objects can be read there.
+                m_mainContext = SynchronizationContext.Current;
                 // Background thread, so it does not keep the process alive on exit.
                 m_thread = new Thread(Loop) { IsBackground = true };
                 m_thread.Start();
@@ -132,9 +135,10 @@ namespace Transporter
             bool hasVehicle = veh != null;
             bool following = hasVehicle && veh.IsFollowing();
             float speed = hasVehicle ? veh.CurrentSpeed : 0f;
-            float distance = (hasVehicle && Player.m_localPlayer != null)
+            float distance = 0f;
+            m_mainContext.Send(_ => distance = (hasVehicle && Player.m_localPlayer != null)
                 ? Vector3.Distance(veh.transform.position, Player.m_localPlayer.transform.position)
-                : 0f;
+                : 0f, null);
             // With no vehicle, fuel and health report as full, at the configured caps, rather than
             // zero. The page then shows a full bar while HasVehicle is false.
             float fuel = hasVehicle ? veh.CurrentFuel : TransporterConfig.Data.MaxFuel;

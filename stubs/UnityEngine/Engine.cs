@@ -4,10 +4,12 @@
 // Time.fixedDeltaTime, with Time.deltaTime reading the step), Update and OnGUI on every live, enabled behaviour whose
 // GameObject is active in the hierarchy, found by reflection as Unity finds its messages. Awake and OnDestroy are
 // called from AddComponent / SetActive / SetParent / Instantiate and Destroy. A message that throws is logged and the
-// loop goes on, as in Unity.
+// loop goes on, as in Unity. As in Unity, the thread that runs the frames and the Awake messages has a
+// SynchronizationContext: work sent to it from another thread runs in the next frame, after Update.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -16,10 +18,12 @@ namespace UnityEngine
         private static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
         private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         private static float s_fixedAccumulator;
+        private static readonly MainThreadContext s_mainThread = new MainThreadContext();
 
         /// <summary>Runs one frame of dt seconds (host hook).</summary>
         public static void Tick(float dt = 0.02f)
         {
+            s_mainThread.Enter();
             Time.time += dt;
             Time.deltaTime = dt;
 
@@ -42,6 +46,7 @@ namespace UnityEngine
             Time.deltaTime = dt;
 
             Run("Update");
+            s_mainThread.RunSent();
 
             GUI.BeginFrame();
             Run("OnGUI");
@@ -81,6 +86,7 @@ namespace UnityEngine
         {
             if (b.m_awoken) return;
             b.m_awoken = true;
+            s_mainThread.Enter();
             SendMessage(b, "Awake");
         }
 
@@ -126,6 +132,58 @@ namespace UnityEngine
                 }
                 s_methods[key] = m;
                 return m;
+            }
+        }
+    }
+
+    internal sealed class MainThreadContext : SynchronizationContext
+    {
+        private readonly Queue<Action> m_sent = new Queue<Action>();
+        private Thread m_thread;
+
+        internal void Enter()
+        {
+            m_thread = Thread.CurrentThread;
+            if (Current != this) SetSynchronizationContext(this);
+        }
+
+        // On the main thread the work runs at once; from another thread, Send waits until a frame has run it.
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (Thread.CurrentThread == m_thread)
+            {
+                d(state);
+                return;
+            }
+            using (ManualResetEvent done = new ManualResetEvent(false))
+            {
+                lock (m_sent) m_sent.Enqueue(() =>
+                {
+                    try { d(state); }
+                    finally { done.Set(); }
+                });
+                done.WaitOne();
+            }
+        }
+
+        internal void RunSent()
+        {
+            while (true)
+            {
+                Action work;
+                lock (m_sent)
+                {
+                    if (m_sent.Count == 0) return;
+                    work = m_sent.Dequeue();
+                }
+                try
+                {
+                    work();
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine("[Engine] work sent to the main thread threw: " + ex);
+                }
             }
         }
     }

@@ -7,6 +7,8 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using TransporterHost;
 using UnityEngine;
 using Xunit;
@@ -83,8 +85,16 @@ namespace Transporter.Tests
             return (Container)f.GetValue(InventoryGui.instance);
         }
 
-        /// <summary>A request to the web panel: status code and body. Throws WebException when nothing listens.</summary>
+        /// <summary>A request to the web panel: status code and body. Throws WebException when nothing listens. The
+        /// frames go on meanwhile, as the game's do, since the panel reads the scene on the main thread.</summary>
         protected static Tuple<int, string> Http(string method, string path, string body = null, string origin = null)
+        {
+            Task<Tuple<int, string>> reply = Task.Run(() => Request(method, path, body, origin));
+            while (!SpinWait.SpinUntil(() => reply.IsCompleted, 5)) Engine.Tick(0.02f);
+            return reply.GetAwaiter().GetResult();
+        }
+
+        private static Tuple<int, string> Request(string method, string path, string body, string origin)
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8791" + path);
             req.Method = method;
