@@ -551,7 +551,7 @@ async function fetchState() {
     const res = await fetch('/state');
     if (!res.ok) return;
     const data = await res.json();
-    g_config = data.config;
+    if (!syncTimeout) g_config = data.config;
     updateUI(data);
   } catch (e) {
     document.getElementById('status-badge').className = 'badge badge-offline';
@@ -612,6 +612,7 @@ let syncTimeout = null;
 function sendLiveUpdate() {
   clearTimeout(syncTimeout);
   syncTimeout = setTimeout(() => {
+    syncTimeout = null;
     applySettings();
   }, 100);
 }
