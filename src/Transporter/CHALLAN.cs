@@ -1669,7 +1669,7 @@ namespace TRANSPORTER
                     dgvCHALLAN.Rows[i].Cells[17].Value = dgvCHALLAN.Rows[i].Cells[14].Value.ToString();
                 }
             }
-            else
+            else if (!string.IsNullOrEmpty(txtGTOTAL.Text.Trim()))
             {
                 // For example, 2 % of a gross total of 6800.00 is 136.00, giving a net of 6664.00.
                 // Each row is worked out from its own gross and rounded separately, so the row

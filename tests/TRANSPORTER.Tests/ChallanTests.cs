@@ -140,6 +140,8 @@ namespace TRANSPORTER.Tests
                 {
                     LOGIN login;
                     CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                    // TDS(%) typed before any line: there is no gross total to work it out from yet.
+                    TypeInto(f, "txtTDSPER", "1");
                     string billNo = SaveNewBill(f, challans);
                     DataTable rows = Rows("select CHALLANNO,GAMOUNT,TDSAMT,TAMOUNT from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL'", billNo, Session);
                     Assert.Equal(new object[] { challans[0], "3450.00", "34.50", "3415.50" }, rows.Rows.Cast<DataRow>().Single().ItemArray);
