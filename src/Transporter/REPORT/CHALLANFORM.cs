@@ -23,6 +23,7 @@ namespace TRANSPORTER.REPORT
         {
             dlac.CreateConnection(); con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         /// <summary>
         /// The argument order differs from BILLFORM.DATA: entry type comes last. tb.Text is read

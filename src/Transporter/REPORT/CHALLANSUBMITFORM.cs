@@ -17,6 +17,7 @@ namespace TRANSPORTER.REPORT
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         /// <summary>
         /// Must be called before the form is shown, because Load reads these values. frm and to are

@@ -17,6 +17,7 @@ namespace TRANSPORTER.REPORT
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         /// <summary>
         /// Every filter comes from fields set by DATA, so DATA has to be called before the form is

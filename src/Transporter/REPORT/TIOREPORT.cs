@@ -26,6 +26,7 @@ namespace TRANSPORTER.REPORT
             // then keeps its own SqlConnection built from that string.
             dlac.CreateConnection(); con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
         /// <summary>
         /// Call this before the form is shown, because Load reads these fields. fdt and tdt stay as

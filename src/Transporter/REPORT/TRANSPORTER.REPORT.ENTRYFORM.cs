@@ -37,6 +37,7 @@ namespace TRANSPORTER.REPORT
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            ShownReport.ReleaseOnClose(this, crystalReportViewer1);
         }
 
         /// <summary>
