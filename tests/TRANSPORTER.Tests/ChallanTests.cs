@@ -9,7 +9,7 @@ using static TRANSPORTER.Tests.DataEntryKit;
 
 namespace TRANSPORTER.Tests
 {
-    /// <summary>The CHALLAN bill job (new, modify, delete, show), with issue 6's slips 1 and 2.</summary>
+    /// <summary>The CHALLAN bill job (new, modify, delete, show).</summary>
     public class ChallanTests
     {
         private readonly ITestOutputHelper output;
@@ -74,7 +74,7 @@ namespace TRANSPORTER.Tests
                         // Print? No: the viewer shows the saved bill.
                         CHALLANFORM_shows(2);
 
-                        // MODIFY: loading the bill fills the grid and the totals (slip 1), so TDS% can be left.
+                        // MODIFY: loading the bill fills the grid and the totals, so TDS% can be left.
                         ComboBox operation = Get<ComboBox>(f, "cmbOPERATION");
                         operation.SelectedItem = "MODIFY";
                         Assert.True(Box(f, "txtBILLNO").Enabled);
@@ -87,7 +87,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("102.00", Box(f, "txtTDSAMT").Text);
                         Assert.Equal("10098.00", Box(f, "txtTAMOUNT").Text);
 
-                        // Row header, Modify (slip 2): the per-bag rates go to the rate boxes, the amounts stay.
+                        // Row header, Modify: the per-bag rates go to the rate boxes, the amounts stay.
                         ClickRowHeader(grid, 0);
                         Assert.Equal(challans[0], Box(f, "txtCHALLANNO").Text);
                         Assert.Equal("2.50", Box(f, "txtPLOADING").Text);

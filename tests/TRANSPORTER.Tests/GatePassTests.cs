@@ -8,7 +8,7 @@ using static TRANSPORTER.Tests.SlipChecks;
 
 namespace TRANSPORTER.Tests
 {
-    /// <summary>The GATEPASS entry job (save, look up by number, update, delete), with issue 6's slips 5 and 6.</summary>
+    /// <summary>The GATEPASS entry job (save, look up by number, update, delete).</summary>
     public class GatePassTests
     {
         [Fact]
@@ -59,7 +59,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("REMARK " + tag, Box(f, "txtCHALLANREMARK").Text);
                         Assert.True(Get<CheckBox>(f, "chkUCLAIM").Checked);
 
-                        // Slip 5: a new number after the lookup starts with no other expenses.
+                        // A new number after the lookup starts with no other expenses.
                         Box(f, "txtCHALLAN").Text = second;
                         Assert.Equal("", Box(f, "txtBAG").Text);
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
@@ -70,7 +70,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("2.00", Note(second)["MT"]);
                         Assert.Equal("", Note(second)["OtherExpenses"]);
 
-                        // Slip 6: the advance box takes digits and one point only.
+                        // The advance box takes digits and one point only.
                         TextBox advance = Box(f, "txtADAMT");
                         Assert.True(KeyRefused(advance, 'a'), "the advance box took a letter");
                         Assert.False(KeyRefused(advance, '5'));
@@ -85,7 +85,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("6.50", Note(first)["MT"]);
                         Assert.Equal("75", Note(first)["OtherExpenses"]);
 
-                        // Slip 6: an empty STATUS shows its tip; a click on STATUS hides it.
+                        // An empty STATUS shows its tip; a click on STATUS hides it.
                         Box(f, "txtCHALLAN").Text = first;
                         Get<ComboBox>(f, "cmbSTATUS").Text = "";
                         Ui.Click(Get<Button>(f, "btnSAVE"));

@@ -10,7 +10,7 @@ namespace TRANSPORTER.Tests
     /// <summary>
     /// The GATEPASSWOCHALLAN entry job: numbered by the procedures GETRACKENTRYWOCSERIES (the number
     /// shown) and GETCURRRACKENTRYWOCSERIES (the number saved, then advanced), looked up and deleted
-    /// in Modify; with issue 6's slips 5 and 6.
+    /// in Modify.
     /// </summary>
     public class GatePassWocTests
     {
@@ -66,13 +66,13 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("80", Box(f, "txtBAG").Text);
                         Assert.Equal("750.00", Box(f, "txtBAMT").Text);
                         Assert.Equal("75", Box(f, "txtOTHEREXPENSES").Text);
-                        // Slip 5: an unknown number clears other expenses with the rest.
+                        // An unknown number clears other expenses with the rest.
                         Box(f, "txtENTRYNO").Text = first + "X";
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
                         Box(f, "txtENTRYNO").Text = first;
                         Assert.Equal("75", Box(f, "txtOTHEREXPENSES").Text);
 
-                        // Slip 5: back in New, the next entry starts with no other expenses.
+                        // Back in New, the next entry starts with no other expenses.
                         Get<RadioButton>(f, "rbtnNew").Checked = true;
                         Assert.Equal(second, Box(f, "txtENTRYNO").Text);
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
@@ -83,7 +83,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("DAP", Entry(second)["Particular"]);
                         Assert.Equal("", Entry(second)["OtherExpenses"]);
 
-                        // Slip 6: the advance box takes digits only; a click on STATUS hides its tip.
+                        // The advance box takes digits only; a click on STATUS hides its tip.
                         Assert.True(KeyRefused(Box(f, "txtADAMT"), 'x'), "the advance box took a letter");
                         Assert.False(KeyRefused(Box(f, "txtADAMT"), '7'));
                         Get<ComboBox>(f, "cmbSTATUS").Text = "";

@@ -8,7 +8,7 @@ using static TRANSPORTER.Tests.DataEntryKit;
 
 namespace TRANSPORTER.Tests
 {
-    /// <summary>The MARKETPAYMENT job (new, modify, search), with issue 6's slips 3 and 4.</summary>
+    /// <summary>The MARKETPAYMENT job (new, modify, search).</summary>
     public class MarketPaymentTests
     {
         private readonly ITestOutputHelper output;
@@ -37,7 +37,7 @@ namespace TRANSPORTER.Tests
                         string mpNo = Box(f, "txtMPNO").Text;
                         Assert.StartsWith("MP-", mpNo);
 
-                        // NEW: the challan brings its gate pass; leaving it lists the vehicle's challans (slip 4).
+                        // NEW: the challan brings its gate pass; leaving it lists the vehicle's challans.
                         ListBox list = Get<ListBox>(f, "listCHALLANUP");
                         Assert.Equal(0, list.Items.Count);
                         TypeInto(f, "txtCHALLANNO", challan);
@@ -63,7 +63,7 @@ namespace TRANSPORTER.Tests
                         Assert.Equal(new object[] { mpNo, challan, vehicle, "OWNER " + tag, "100", "5.00", "1450.00", "500.00", "Paid" }, mp.Rows[0].ItemArray);
                         Assert.NotEqual(mpNo, Box(f, "txtMPNO").Text); // the counter moved on
 
-                        // MODIFY: the payment loads; row header, Modify reloads every cell, the advance too (slip 3).
+                        // MODIFY: the payment loads; row header, Modify reloads every cell, the advance too.
                         Get<RadioButton>(f, "rbtnMODIFY").Checked = true;
                         Box(f, "txtMPNO").Text = mpNo;
                         Assert.Equal(1, grid.Rows.Count);

@@ -9,7 +9,7 @@ using static TRANSPORTER.Tests.DataEntryKit;
 namespace TRANSPORTER.Tests
 {
     /// <summary>
-    /// Removing a line that MODIFY loaded into its bound grid (issue 11): on CHALLAN, GENERATEBILL,
+    /// Removing a line that MODIFY loaded into its bound grid: on CHALLAN, GENERATEBILL,
     /// MARKETPAYMENT and RACKRRENTRY, an entry of three lines is saved, loaded in MODIFY, its middle
     /// line removed the way the screen offers, and saved again.
     /// </summary>

@@ -11,7 +11,7 @@ using static TRANSPORTER.Tests.DataEntryKit;
 namespace TRANSPORTER.Tests
 {
     /// <summary>
-    /// The report screens (issue 5): the three viewers the data-entry screens open, their direct
+    /// The report screens: the three viewers the data-entry screens open, their direct
     /// prints into the spool folder, and the ten reports started from LOGIN's REPORTS area. The
     /// rows come from the data-entry screens (GATEPASS, CHALLAN, MARKETPAYMENT, GENERATEBILL, saved
     /// once by the fixture in a session of their own) and, for the tables no screen writes (stock

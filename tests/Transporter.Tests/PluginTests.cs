@@ -1,4 +1,4 @@
-// The plugin's load and config, its JSON settings, the web panel and the GLB loader (issue 7), through the plugin as
+// The plugin's load and config, its JSON settings, the web panel and the GLB loader, through the plugin as
 // the example host starts it.
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The build piece and the wagon's jobs (issue 8), through the plugin as the example host starts it and a wagon placed
+// The build piece and the wagon's jobs, through the plugin as the example host starts it and a wagon placed
 // from the registered piece.
 using System.Linq;
 using System.Net;
