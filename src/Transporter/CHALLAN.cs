@@ -500,12 +500,13 @@ namespace TRANSPORTER
                         // After saving, GETPRINT asks whether to print or show the bill that was
                         // just saved.
                         MessageBox.Show("RECORD SAVED SUCCESSFULLY");
-                        GETPRINT();
-                        // BINDBILL has to run after GETPRINT and before GETRESET. The printed bill
-                        // uses the number just saved. GETRESET then calls BINDBILLNO, which reads
-                        // Reference_No again, so the box shows the advanced number for the next
-                        // bill. Only the NEW path moves the counter.
+                        // BINDBILL moves the stored counter before GETPRINT, so a failed print
+                        // does not leave the saved number to the next bill. The printed bill
+                        // uses the number still in the box. GETRESET then calls BINDBILLNO, which
+                        // reads Reference_No again, so the box shows the advanced number for the
+                        // next bill. Only the NEW path moves the counter.
                         BINDBILL();
+                        GETPRINT();
                         GETRESET();
                     }
                 }
@@ -543,7 +544,7 @@ namespace TRANSPORTER
                             con.Close();
                             if (exists)
                             {
-                                string cmdText = "update TELRONO_CHALLAN set BILLDATE=@BILLDATE,CHALLANDATE=@CHALLANDATE,VEHICLENO=@VEHICLENO,PARTICULAR=@PARTICULAR,FROMLOCATION=@FROMLOCATION,TOLOCATION=@TOLOCATION,BAG=@BAG,MT=@MT,KM=@KM,FAMOUNT=@FAMOUNT,LOADING=@LOADING,UNLOADING=@UNLOADING,TOLL=@TOLL,FAIR=@FAIR,GAMOUNT=@GAMOUNT,TDSPER=@TDSPER,TDSAMT=@TDSAMT,TAMOUNT=@TAMOUNT,BKG=@BKG,VEHICLEOWNER=@VEHICLEOWNER where BILLNO=@BILLNO and CHALLANNO=@CHALLANNO and SESSION=@SESSION and ENTRYTYPE=@ENTRYTYPE";
+                                string cmdText = "update TELRONO_CHALLAN set BILLDATE=@BILLDATE,CHALLANDATE=@CHALLANDATE,VEHICLENO=@VEHICLENO,PARTICULAR=@PARTICULAR,FROMLOCATION=@FROMLOCATION,TOLOCATION=@TOLOCATION,BAG=@BAG,MT=@MT,KM=@KM,FAMOUNT=@FAMOUNT,LOADING=@LOADING,UNLOADING=@UNLOADING,TOLL=@TOLL,FAIR=@FAIR,GAMOUNT=@GAMOUNT,TDSPER=@TDSPER,TDSAMT=@TDSAMT,TAMOUNT=@TAMOUNT,BKG=@BKG,VEHICLEOWNER=@VEHICLEOWNER,CONSIGNEE=@CONSIGNEE,CONSIGNOR=@CONSIGNOR where BILLNO=@BILLNO and CHALLANNO=@CHALLANNO and SESSION=@SESSION and ENTRYTYPE=@ENTRYTYPE";
                                 cmd = new SqlCommand(cmdText, con);
                                 cmd.Parameters.AddWithValue("@BILLNO", txtBILLNO.Text.Trim());
                                 cmd.Parameters.AddWithValue("@BILLDATE", Convert.ToDateTime((dateCHALLANENTRY.Text)));
@@ -569,6 +570,8 @@ namespace TRANSPORTER
                                 cmd.Parameters.AddWithValue("@VEHICLEOWNER", dgvCHALLAN.Rows[i].Cells[19].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@SESSION", session);
                                 cmd.Parameters.AddWithValue("@ENTRYTYPE", tb);
+                                cmd.Parameters.AddWithValue("@CONSIGNEE", txtCONSIGNEE.Text.Trim());
+                                cmd.Parameters.AddWithValue("@CONSIGNOR", txtCONSIGNOR.Text.Trim());
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
@@ -593,7 +596,7 @@ namespace TRANSPORTER
                             }
                             else
                             {
-                                string cmdText = "insert into TELRONO_CHALLAN(BILLNO,BILLDATE,CHALLANNO,CHALLANDATE,VEHICLENO,PARTICULAR,FROMLOCATION,TOLOCATION,BAG,MT,KM,FAMOUNT,LOADING,UNLOADING,TOLL,FAIR,GAMOUNT,TDSPER,TDSAMT,TAMOUNT,BKG,VEHICLEOWNER,SESSION,ENTRYTYPE)values(@BILLNO,@BILLDATE,@CHALLANNO,@CHALLANDATE,@VEHICLENO,@PARTICULAR,@FROMLOCATION,@TOLOCATION,@BAG,@MT,@KM,@FAMOUNT,@LOADING,@UNLOADING,@TOLL,@FAIR,@GAMOUNT,@TDSPER,@TDSAMT,@TAMOUNT,@BKG,@VEHICLEOWNER,@SESSION,@ENTRYTYPE)";
+                                string cmdText = "insert into TELRONO_CHALLAN(BILLNO,BILLDATE,CHALLANNO,CHALLANDATE,VEHICLENO,PARTICULAR,FROMLOCATION,TOLOCATION,BAG,MT,KM,FAMOUNT,LOADING,UNLOADING,TOLL,FAIR,GAMOUNT,TDSPER,TDSAMT,TAMOUNT,BKG,VEHICLEOWNER,SESSION,ENTRYTYPE,CONSIGNEE,CONSIGNOR)values(@BILLNO,@BILLDATE,@CHALLANNO,@CHALLANDATE,@VEHICLENO,@PARTICULAR,@FROMLOCATION,@TOLOCATION,@BAG,@MT,@KM,@FAMOUNT,@LOADING,@UNLOADING,@TOLL,@FAIR,@GAMOUNT,@TDSPER,@TDSAMT,@TAMOUNT,@BKG,@VEHICLEOWNER,@SESSION,@ENTRYTYPE,@CONSIGNEE,@CONSIGNOR)";
                                 cmd = new SqlCommand(cmdText, con);
                                 cmd.Parameters.AddWithValue("@BILLNO", txtBILLNO.Text.Trim());
                                 cmd.Parameters.AddWithValue("@BILLDATE", Convert.ToDateTime((dateCHALLANENTRY.Text)));
@@ -619,6 +622,8 @@ namespace TRANSPORTER
                                 cmd.Parameters.AddWithValue("@VEHICLEOWNER", dgvCHALLAN.Rows[i].Cells[19].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@SESSION", session);
                                 cmd.Parameters.AddWithValue("@ENTRYTYPE", tb);
+                                cmd.Parameters.AddWithValue("@CONSIGNEE", txtCONSIGNEE.Text.Trim());
+                                cmd.Parameters.AddWithValue("@CONSIGNOR", txtCONSIGNOR.Text.Trim());
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
@@ -1000,17 +1005,19 @@ namespace TRANSPORTER
                             con.Close();
                             if (exists)
                             {
-                                string chkCBILLS = "select ChallanBill from TELRONO_GATEPASS where ChallanNo=@ChallanNo";
+                                string chkCBILLS = "select ChallanBill from TELRONO_GATEPASS where ChallanNo=@ChallanNo and Session=@Session";
                                 da = new SqlDataAdapter(chkCBILLS, con);
                                 da.SelectCommand.Parameters.AddWithValue("@ChallanNo", dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString());
+                                da.SelectCommand.Parameters.AddWithValue("@Session", session);
                                 ds = new DataSet();
                                 da.Fill(ds);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
-                                    string cmdCBILLS = "update TELRONO_GATEPASS set ChallanBill=@ChallanBill where ChallanNo=@ChallanNo";
+                                    string cmdCBILLS = "update TELRONO_GATEPASS set ChallanBill=@ChallanBill where ChallanNo=@ChallanNo and Session=@Session";
                                     cmd = new SqlCommand(cmdCBILLS, con);
                                     cmd.Parameters.AddWithValue("@ChallanBill", "N");
                                     cmd.Parameters.AddWithValue("@ChallanNo", dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@Session", session);
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
@@ -2202,17 +2209,19 @@ namespace TRANSPORTER
                             con.Close();
                             if (exists)
                             {
-                                string chkCBILLS = "select ChallanBill from TELRONO_GATEPASS where ChallanNo=@ChallanNo";
+                                string chkCBILLS = "select ChallanBill from TELRONO_GATEPASS where ChallanNo=@ChallanNo and Session=@Session";
                                 da = new SqlDataAdapter(chkCBILLS, con);
                                 da.SelectCommand.Parameters.AddWithValue("@ChallanNo", dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString());
+                                da.SelectCommand.Parameters.AddWithValue("@Session", session);
                                 ds = new DataSet();
                                 da.Fill(ds);
                                 if (ds.Tables[0].Rows.Count > 0)
                                 {
-                                    string cmdCBILLS = "update TELRONO_GATEPASS set ChallanBill=@ChallanBill where ChallanNo=@ChallanNo";
+                                    string cmdCBILLS = "update TELRONO_GATEPASS set ChallanBill=@ChallanBill where ChallanNo=@ChallanNo and Session=@Session";
                                     cmd = new SqlCommand(cmdCBILLS, con);
                                     cmd.Parameters.AddWithValue("@ChallanBill", "N");
                                     cmd.Parameters.AddWithValue("@ChallanNo", dgvCHALLAN.Rows[rowSelect].Cells[2].FormattedValue.ToString());
+                                    cmd.Parameters.AddWithValue("@Session", session);
                                     con.Open();
                                     cmd.ExecuteNonQuery();
                                     con.Close();
@@ -2330,8 +2339,8 @@ namespace TRANSPORTER
                     con.Open();
                     // A challan number may sit on only one bill per session, whatever the bill
                     // type. If it is already on the bill being edited, its gate pass details are
-                    // loaded again. If it is on a different bill, it is refused and that bill's
-                    // number is shown.
+                    // loaded again. If it is on a different bill, it is refused, that bill's
+                    // number is shown and the box is emptied, so ADD refuses it too.
                     string sqlExist = "select BILLNO from TELRONO_CHALLAN where ChallanNo=@ChallanNo and Session=@Session";
                     cmd = new SqlCommand(sqlExist, con);
                     cmd.Parameters.AddWithValue("@ChallanNo", txtCHALLANNO.Text.Trim());
@@ -2374,6 +2383,7 @@ namespace TRANSPORTER
                             else
                             {
                                 MessageBox.Show("CHALLAN NO. ALREADY EXIST IN BILL NO.  -- " + gbillno);
+                                txtCHALLANNO.Text = "";
                                 txtCHALLANNO.Focus();
 
                             }

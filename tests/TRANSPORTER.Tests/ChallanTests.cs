@@ -186,6 +186,87 @@ namespace TRANSPORTER.Tests
             }
         }
 
+        [Fact]
+        public void CHALLAN_MODIFY_stores_consignee_and_consignor_on_every_row_and_a_row_header_delete_frees_this_sessions_gate_pass_only()
+        {
+            string tag = NewTag("C5");
+            string[] challans = SeedChallans(tag, 2);
+            // The same challan number, billed, in another session.
+            Exec("insert into TELRONO_GATEPASS(ChallanNo,Session,EntryType,ChallanBill) values(@p0,'2025-2026','GE','Y')", challans[0]);
+            string rowHeader = "Yes";
+            try
+            {
+                AsUser(output, t => t.Contains("Press Yes for Modify") ? rowHeader : Answer(t), boxes =>
+                {
+                    LOGIN login;
+                    CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                    DataGridView grid = Get<DataGridView>(f, "dgvCHALLAN");
+                    string billNo = SaveNewBill(f, new[] { challans[0] });
+                    Get<ComboBox>(f, "cmbOPERATION").SelectedItem = "MODIFY";
+                    Box(f, "txtBILLNO").Text = billNo;
+                    Box(f, "txtCONSIGNEE").Text = "CONSIGNEE " + tag;
+                    Box(f, "txtCONSIGNOR").Text = "CONSIGNOR " + tag;
+                    EnterLine(f, "txtCHALLANNO", challans[1]);
+                    FocusOn(f, "btnSAVE");
+                    Ui.Click(Get<Button>(f, "btnSAVE"));
+                    DataTable rows = Rows("select CHALLANNO,CONSIGNEE,CONSIGNOR from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL' order by CHALLANNO", billNo, Session);
+                    Assert.Equal(new[] { challans[0] + ",CONSIGNEE " + tag + ",CONSIGNOR " + tag, challans[1] + ",CONSIGNEE " + tag + ",CONSIGNOR " + tag },
+                        rows.Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray)).ToArray());
+
+                    // Row header, Delete: the stored row goes, and only this session's gate pass is unbilled.
+                    Box(f, "txtBILLNO").Text = billNo;
+                    rowHeader = "No";
+                    ClickRowHeader(grid, Enumerable.Range(0, grid.Rows.Count).Single(r => Cell(grid, r, 2) == challans[0]));
+                    Assert.Equal(new[] { challans[1] }, Enumerable.Range(0, grid.Rows.Count).Select(r => Cell(grid, r, 2)).ToArray());
+                    Assert.Equal("N", Rows("select ChallanBill from TELRONO_GATEPASS where ChallanNo=@p0 and Session=@p1", challans[0], Session).Rows[0][0]);
+                    Assert.Equal("Y", Rows("select ChallanBill from TELRONO_GATEPASS where ChallanNo=@p0 and Session='2025-2026'", challans[0]).Rows[0][0]);
+                });
+            }
+            finally
+            {
+                CleanChallans(tag);
+            }
+        }
+
+        [Fact]
+        public void CHALLAN_refuses_a_challan_of_another_bill_and_moves_the_counter_on_when_the_print_fails()
+        {
+            string tag = NewTag("C4");
+            string[] challans = SeedChallans(tag, 2);
+            string print = "No";
+            try
+            {
+                AsUser(output, t => t.Contains("PRINT OR SHOW") ? print : Answer(t), boxes =>
+                {
+                    LOGIN login;
+                    CHALLAN f = Open<CHALLAN>(out login, l => l.btnCHALLAN);
+                    DataGridView grid = Get<DataGridView>(f, "dgvCHALLAN");
+                    string billNo = SaveNewBill(f, new[] { challans[0] });
+
+                    // The next bill: the challan already billed is refused, and ADD then refuses the empty box.
+                    TypeInto(f, "txtCHALLANNO", challans[0]);
+                    Assert.Equal("CHALLAN NO. ALREADY EXIST IN BILL NO.  -- " + billNo, boxes.Texts.Last());
+                    Assert.Equal("", Box(f, "txtCHALLANNO").Text);
+                    Ui.Click(Get<Button>(f, "btnADD"));
+                    Assert.Equal("CHALLAN NO. SHOULDN'T EMPTY", boxes.Texts.Last());
+                    Assert.Equal(0, grid.Rows.Count);
+
+                    // Saved, then the print fails: the next bill gets the next number all the same.
+                    print = "Yes";
+                    string secondNo = null;
+                    WithPrinterFailing(() => secondNo = SaveNewBill(f, new[] { challans[1] }));
+                    Assert.Contains("RECORD SAVED SUCCESSFULLY", boxes.Texts);
+                    Assert.Equal(1, Rows("select BILLNO from TELRONO_CHALLAN where BILLNO=@p0 and SESSION=@p1 and ENTRYTYPE='TBILL'", secondNo, Session).Rows.Count);
+                    Ui.Click(Get<Button>(f, "btnRESET"));
+                    Assert.NotEqual(secondNo, Box(f, "txtBILLNO").Text);
+                });
+            }
+            finally
+            {
+                CleanChallans(tag);
+            }
+        }
+
         /// <summary>A route, a particular of 50 kg a bag, and count gate passes of 300 bags on it, owned by "KEDAR tag".</summary>
         internal static string[] SeedChallans(string tag, int count)
         {

@@ -166,6 +166,30 @@ namespace TRANSPORTER.Tests
             }
         }
 
+        /// <summary>Runs the steps with printing failing: a file stands where the report stand-in's spool folder ("spool", the run folder's) must be.</summary>
+        public static void WithPrinterFailing(Action steps)
+        {
+            string spool = System.IO.Path.GetFullPath("spool"), aside = spool + ".aside";
+            bool had = System.IO.Directory.Exists(spool);
+            if (had)
+            {
+                System.IO.Directory.Move(spool, aside);
+            }
+            System.IO.File.WriteAllText(spool, "");
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                System.IO.File.Delete(spool);
+                if (had)
+                {
+                    System.IO.Directory.Move(aside, spool);
+                }
+            }
+        }
+
         /// <summary>Answers the screens' questions: Modify on a row header, No to print (so the viewer opens), OK otherwise.</summary>
         public static string Answer(string text)
         {
