@@ -853,8 +853,8 @@ namespace TRANSPORTER
 
         /// <summary>
         /// Balance is total minus paid and never goes below zero. A total of 1500 with 600 paid
-        /// gives 900.00; paid of 1500 or more gives 0.00. A blank paid box becomes "0.00" and
-        /// leaves the balance untouched.
+        /// gives 900.00; paid of 1500 or more, or a total that is blank or no number, gives 0.00.
+        /// A blank paid box becomes "0.00" and leaves the balance untouched.
         /// </summary>
         private void txtPAMT_Leave(object sender, EventArgs e)
         {
@@ -862,7 +862,7 @@ namespace TRANSPORTER
             {
                 txtPAMT.Text = "0.00";
             }
-            else if (Convert.ToDouble(txtTAMT.Text.Trim()) > Convert.ToDouble(txtPAMT.Text.Trim()))
+            else if (double.TryParse(txtTAMT.Text.Trim(), out double total) && total > Convert.ToDouble(txtPAMT.Text.Trim()))
             {
                 txtBAMT.Text = (Convert.ToDouble(txtTAMT.Text.Trim()) - Convert.ToDouble(txtPAMT.Text.Trim())).ToString("0.00");
             }
@@ -967,6 +967,8 @@ namespace TRANSPORTER
                     txtEXTRALABEL2.Text = "";
                     txtEXTRAVAL2.Text = "";
                     txtOTHEREXPENSES.Text = "";
+                    cmbEXTRAAL1.Text = "+";
+                    cmbEXTRAAL2.Text = "+";
                     cmbSTATUS.Text = "UnPaid";
                     cmbRRTYPE.Text = "PCF";
                     chkUCLAIM.Checked = false;

@@ -831,7 +831,7 @@ namespace TRANSPORTER
             {
                 txtPAMT.Text = "0.00";
             }
-            else if (Convert.ToDouble(txtTAMT.Text.Trim()) > Convert.ToDouble(txtPAMT.Text.Trim()))
+            else if (double.TryParse(txtTAMT.Text.Trim(), out double total) && total > Convert.ToDouble(txtPAMT.Text.Trim()))
             {
                 txtBAMT.Text = (Convert.ToDouble(txtTAMT.Text.Trim())
                                 - Convert.ToDouble(txtPAMT.Text.Trim())).ToString("0.00");
@@ -1373,6 +1373,8 @@ namespace TRANSPORTER
             txtEXTRALABEL2.Text = "";
             txtEXTRAVAL2.Text = "";
             txtOTHEREXPENSES.Text = "";
+            cmbEXTRAAL1.Text = "+";
+            cmbEXTRAAL2.Text = "+";
             cmbSTATUS.Text = "UnPaid";
             cmbRRTYPE.Text = "CALVALIX";
             chkUCLAIM.Checked = false;

@@ -38,6 +38,7 @@ namespace TRANSPORTER.Tests
                         Leave(Box(f, "txtPAMT"));
                         TypeInto(f, "txtEXPENSES", "10");
                         TypeInto(f, "txtOTHEREXPENSES", "75");
+                        Get<ComboBox>(f, "cmbEXTRAAL1").Text = "-";
                         Get<CheckBox>(f, "chkUCLAIM").Checked = true;
                         Box(f, "txtCHALLANREMARK").Text = "REMARK " + tag;
                         Ui.Click(Get<Button>(f, "btnSAVE"));
@@ -58,17 +59,23 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("75", Box(f, "txtOTHEREXPENSES").Text);
                         Assert.Equal("REMARK " + tag, Box(f, "txtCHALLANREMARK").Text);
                         Assert.True(Get<CheckBox>(f, "chkUCLAIM").Checked);
+                        Assert.Equal("-", Get<ComboBox>(f, "cmbEXTRAAL1").Text);
 
-                        // A new number after the lookup starts with no other expenses.
+                        // A new number after the lookup starts with no other expenses and an extra allowance of "+".
                         Box(f, "txtCHALLAN").Text = second;
                         Assert.Equal("", Box(f, "txtBAG").Text);
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
+                        Assert.Equal("+", Get<ComboBox>(f, "cmbEXTRAAL1").Text);
+                        // Paid typed while the total is still blank: no balance, no error.
+                        TypeInto(f, "txtPAMT", "100");
+                        Assert.Equal("0.00", Box(f, "txtBAMT").Text);
                         TypeInto(f, "txtPARTICULAR", "DAP");
                         TypeInto(f, "txtBKG", "50");
                         TypeInto(f, "txtBAG", "40");
                         Ui.Click(Get<Button>(f, "btnSAVE"));
                         Assert.Equal("2.00", Note(second)["MT"]);
                         Assert.Equal("", Note(second)["OtherExpenses"]);
+                        Assert.Equal("+", Note(second)["ExtraALOne"]);
 
                         // The advance box takes digits and one point only.
                         TextBox advance = Box(f, "txtADAMT");

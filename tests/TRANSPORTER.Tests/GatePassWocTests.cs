@@ -43,6 +43,7 @@ namespace TRANSPORTER.Tests
                         TypeInto(f, "txtADAMT", "250");
                         Leave(Box(f, "txtPAMT"));
                         TypeInto(f, "txtOTHEREXPENSES", "75");
+                        Get<ComboBox>(f, "cmbEXTRAAL2").Text = "-";
                         Box(f, "txtCHALLANREMARK").Text = "REMARK " + tag;
                         Ui.Click(Get<Button>(f, "btnSAVE"));
                         Assert.Equal(new[] { "ENTRY SAVED SUCCESSFULLY" }, boxes.Texts);
@@ -66,22 +67,28 @@ namespace TRANSPORTER.Tests
                         Assert.Equal("80", Box(f, "txtBAG").Text);
                         Assert.Equal("750.00", Box(f, "txtBAMT").Text);
                         Assert.Equal("75", Box(f, "txtOTHEREXPENSES").Text);
+                        Assert.Equal("-", Get<ComboBox>(f, "cmbEXTRAAL2").Text);
                         // An unknown number clears other expenses with the rest.
                         Box(f, "txtENTRYNO").Text = first + "X";
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
                         Box(f, "txtENTRYNO").Text = first;
                         Assert.Equal("75", Box(f, "txtOTHEREXPENSES").Text);
 
-                        // Back in New, the next entry starts with no other expenses.
+                        // Back in New, the next entry starts with no other expenses and an extra allowance of "+".
                         Get<RadioButton>(f, "rbtnNew").Checked = true;
                         Assert.Equal(second, Box(f, "txtENTRYNO").Text);
                         Assert.Equal("", Box(f, "txtOTHEREXPENSES").Text);
+                        Assert.Equal("+", Get<ComboBox>(f, "cmbEXTRAAL2").Text);
+                        // Paid typed while the total is still blank: no balance, no error.
+                        TypeInto(f, "txtPAMT", "100");
+                        Assert.Equal("0.00", Box(f, "txtBAMT").Text);
                         TypeInto(f, "txtPARTICULAR", "DAP");
                         TypeInto(f, "txtBKG", "50");
                         TypeInto(f, "txtBAG", "20");
                         Ui.Click(Get<Button>(f, "btnSAVE"));
                         Assert.Equal("DAP", Entry(second)["Particular"]);
                         Assert.Equal("", Entry(second)["OtherExpenses"]);
+                        Assert.Equal("+", Entry(second)["ExtraALTwo"]);
 
                         // The advance box takes digits only; a click on STATUS hides its tip.
                         Assert.True(KeyRefused(Box(f, "txtADAMT"), 'x'), "the advance box took a letter");
