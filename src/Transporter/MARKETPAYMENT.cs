@@ -617,12 +617,12 @@ namespace TRANSPORTER
         }
 
         /// <summary>
-        /// Recomputes the fair value as rate × bags, then the gross. An empty rate gives a value of
-        /// "0".
+        /// Recomputes the fair value as rate × bags, then the gross. An empty rate or bag count
+        /// gives a value of "0".
         /// </summary>
         private void txtFAIRAMT_Leave(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(txtFAIRAMT.Text.Trim()))
+            if (!string.IsNullOrEmpty(txtFAIRAMT.Text.Trim()) && !string.IsNullOrEmpty(txtBAG.Text.Trim()))
             {
                 txtFAIRVAL.Text = (Convert.ToDouble(txtFAIRAMT.Text.Trim()) * Convert.ToDouble(txtBAG.Text.Trim())).ToString("0.00");
             }
@@ -635,12 +635,12 @@ namespace TRANSPORTER
         }
 
         /// <summary>
-        /// Recomputes the unloading value as rate × bags, then the gross. An empty rate gives a
-        /// value of "0".
+        /// Recomputes the unloading value as rate × bags, then the gross. An empty rate or bag
+        /// count gives a value of "0".
         /// </summary>
         private void txtUNLOADAMT_Leave(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(txtUNLOADAMT.Text.Trim()))
+            if (!string.IsNullOrEmpty(txtUNLOADAMT.Text.Trim()) && !string.IsNullOrEmpty(txtBAG.Text.Trim()))
             {
                 txtUNLOADVAL.Text = (Convert.ToDouble(txtUNLOADAMT.Text.Trim()) * Convert.ToDouble(txtBAG.Text.Trim())).ToString("0.00");
             }
@@ -791,13 +791,16 @@ namespace TRANSPORTER
                             con.Close();
                         }
 
-                        // Both answers end in GETRESET, which also advances the MP number.
-                        // Printing runs first, so it still reads the number just saved.
+                        // Both answers end in GETRESET, which also advances the MP number, even
+                        // when printing fails. Printing runs first, so it still reads the number
+                        // just saved.
                         if (MessageBox.Show("CHALLAN UPDATED SUCCESSFULLY. DO YOU WANT TO PRINT ?", "PRINT INFO", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                         {
-                            // The locations come from the joined challan rows, matched on challan
-                            // number and session.
-                            string clqr = @"SELECT TELRONO_MARKETPAYMENT.MPNO,TELRONO_MARKETPAYMENT.MPDATE,TELRONO_MARKETPAYMENT.CHALLANNO,TELRONO_MARKETPAYMENT.VEHICLENO,TELRONO_MARKETPAYMENT.VEHICLEOWNER,
+                            try
+                            {
+                                // The locations come from the joined challan rows, matched on challan
+                                // number and session.
+                                string clqr = @"SELECT TELRONO_MARKETPAYMENT.MPNO,TELRONO_MARKETPAYMENT.MPDATE,TELRONO_MARKETPAYMENT.CHALLANNO,TELRONO_MARKETPAYMENT.VEHICLENO,TELRONO_MARKETPAYMENT.VEHICLEOWNER,
 TELRONO_MARKETPAYMENT.BAG,TELRONO_MARKETPAYMENT.MT,TELRONO_MARKETPAYMENT.FAIRAMT,TELRONO_MARKETPAYMENT.FAIRVAL,TELRONO_MARKETPAYMENT.UNLOADAMT,
 TELRONO_MARKETPAYMENT.UNLOADVAL,TELRONO_MARKETPAYMENT.GROSSAMT,TELRONO_MARKETPAYMENT.ADVANCEAMT,TELRONO_MARKETPAYMENT.PMTDATE,
 TELRONO_MARKETPAYMENT.STATUS,TELRONO_MARKETPAYMENT.SESSION,TELRONO_MARKETPAYMENT.FIRM,
@@ -805,31 +808,34 @@ TELRONO_GATEPASS.FromLocation,TELRONO_GATEPASS.ToLocation
 FROM TELRONO_MARKETPAYMENT 
 INNER JOIN TELRONO_GATEPASS ON TELRONO_MARKETPAYMENT.CHALLANNO=TELRONO_GATEPASS.ChallanNo and TELRONO_MARKETPAYMENT.SESSION=TELRONO_GATEPASS.Session
 where TELRONO_MARKETPAYMENT.MPNO=@MPNO and TELRONO_MARKETPAYMENT.SESSION=@SESSION";
-                            da = new SqlDataAdapter(clqr, con);
-                            da.SelectCommand.Parameters.AddWithValue("@MPNO", txtMPNO.Text.Trim());
-                            da.SelectCommand.Parameters.AddWithValue("@SESSION", session);
-                            dt = new DataTable();
-                            da.Fill(dt);
+                                da = new SqlDataAdapter(clqr, con);
+                                da.SelectCommand.Parameters.AddWithValue("@MPNO", txtMPNO.Text.Trim());
+                                da.SelectCommand.Parameters.AddWithValue("@SESSION", session);
+                                dt = new DataTable();
+                                da.Fill(dt);
 
-                            if (dt.Rows.Count > 0)
-                            {
-                                ReportDocument doc = new ReportDocument();
-                                doc.Load(@"C:\TRANSPORTREPORTS\MKTPMTPRINT.rpt");
-                                doc.SetDataSource(dt);
-                                // The report expects a parameter named FIRM. orgname is empty when
-                                // no organization row with User_Level 'T' exists.
-                                doc.SetParameterValue("FIRM", orgname);
-                                PrintDocument pd = new PrintDocument();
-                                // Prints to the machine's default printer, as reported by a new
-                                // PrintDocument.
-                                doc.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
-                                // Prints one copy, collated; start and end page 0 mean all pages.
-                                doc.PrintToPrinter(1, true, 0, 0);
-                                doc.Close();
-                                doc.Dispose();
+                                if (dt.Rows.Count > 0)
+                                {
+                                    ReportDocument doc = new ReportDocument();
+                                    doc.Load(@"C:\TRANSPORTREPORTS\MKTPMTPRINT.rpt");
+                                    doc.SetDataSource(dt);
+                                    // The report expects a parameter named FIRM. orgname is empty when
+                                    // no organization row with User_Level 'T' exists.
+                                    doc.SetParameterValue("FIRM", orgname);
+                                    PrintDocument pd = new PrintDocument();
+                                    // Prints to the machine's default printer, as reported by a new
+                                    // PrintDocument.
+                                    doc.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
+                                    // Prints one copy, collated; start and end page 0 mean all pages.
+                                    doc.PrintToPrinter(1, true, 0, 0);
+                                    doc.Close();
+                                    doc.Dispose();
+                                }
                             }
-
-                            GETRESET();
+                            finally
+                            {
+                                GETRESET();
+                            }
                         }
                         else
                         {

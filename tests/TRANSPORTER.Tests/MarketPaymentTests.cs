@@ -104,6 +104,45 @@ namespace TRANSPORTER.Tests
         }
 
         [Fact]
+        public void MARKETPAYMENT_rates_left_before_a_challan_give_no_value_and_a_failed_print_still_moves_the_number_on()
+        {
+            string tag = NewTag("M8");
+            string challan = tag + "P";
+            InsertGatePass(challan, DateTime.Today, "MP" + tag, "OWNER " + tag, tag + "-FROM", tag + "-TO", "WHEAT", "50", "100", "5.00", "0");
+            try
+            {
+                AsUser(output, t => t.Contains("PRINT ?") ? "Yes" : Answer(t), boxes =>
+                {
+                    LOGIN login;
+                    MARKETPAYMENT f = Open<MARKETPAYMENT>(out login, l => l.btnMARKETPAYMENT);
+                    string mpNo = Box(f, "txtMPNO").Text;
+                    // Rates typed before any challan: the bag box is still empty.
+                    TypeInto(f, "txtFAIRAMT", "12.50");
+                    TypeInto(f, "txtUNLOADAMT", "2.00");
+                    Assert.Equal("0", Box(f, "txtFAIRVAL").Text);
+                    Assert.Equal("0", Box(f, "txtUNLOADVAL").Text);
+                    TypeInto(f, "txtCHALLANNO", challan);
+                    TypeInto(f, "txtFAIRAMT", "12.50");
+                    TypeInto(f, "txtUNLOADAMT", "2.00");
+                    Assert.Equal("1450.00", Box(f, "txtGROSSAMT").Text);
+                    Ui.Click(Get<Button>(f, "btnADD"));
+
+                    // Saved, then the print fails: the next payment gets the next number all the same.
+                    WithPrinterFailing(() => Ui.Click(Get<Button>(f, "btnSAVE")));
+                    Assert.Equal(mpNo, Rows("select MPNO from TELRONO_MARKETPAYMENT where CHALLANNO=@p0 and SESSION=@p1", challan, Session).Rows[0][0]);
+                    Assert.NotEqual(mpNo, Box(f, "txtMPNO").Text);
+                    Assert.NotEqual("", Box(f, "txtMPNO").Text);
+                });
+            }
+            finally
+            {
+                Ui.Run(() => Ui.CloseAllForms());
+                Exec("delete from TELRONO_MARKETPAYMENT where CHALLANNO like @p0", tag + "%");
+                Exec("delete from TELRONO_GATEPASS where ChallanNo like @p0", tag + "%");
+            }
+        }
+
+        [Fact]
         public void MARKETPAYMENT_search_screen_hands_the_chosen_challan_back_into_the_payment()
         {
             string tag = NewTag("S9");
